@@ -124,6 +124,8 @@ public class AppLocalization
 
 				}
 			}
+			if (LOG.Log)
+				Debug.Log("Language: " + Localization + ", owned: " + beOwned);
 
 		} catch (System.Exception e) {
 			Debug.LogException(e);

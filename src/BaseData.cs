@@ -100,6 +100,9 @@ public class BaseData
                         URLAppBackConfig = _config.BackYuMing + subName;
                     }
 
+                    if (LOG.Log)
+                        Debug.Log("BaseConfig " + configID + ": AppConfig " + URLAppConfig + ", Notice " + NoticeConfigURL + ", Back " + URLAppBackConfig);
+
                     // Log level: 0 turns all logging off, 1 errors only, 2 everything; other
                     // values leave the current flags.
                     if (_temp.Log == 0)

@@ -1,0 +1,6 @@
+/// <summary>
+/// One of the managers App adds at start.
+/// </summary>
+public partial class MyScriptController : UnitySingleton<MyScriptController>, IManager
+{
+}

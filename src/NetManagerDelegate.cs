@@ -1,0 +1,7 @@
+/// <summary>
+/// The handler delegate, until NetManager.cs (which declares it) is compiled in.
+/// </summary>
+public partial class NetManager
+{
+    public delegate void OnMessageEventHandler(CmdInfo e);
+}

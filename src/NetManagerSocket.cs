@@ -1,0 +1,83 @@
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// NetManager's connection: connects to the game server named in the base config, and each frame
+/// hands every message that came in to the handler registered for its id.
+/// </summary>
+public partial class NetManager : UnitySingleton<NetManager>, IManager
+{
+    ConcurrentQueue<CmdInfo> receivedQueue = new ConcurrentQueue<CmdInfo>();
+    Dictionary<int, OnMessageEventHandler> handlers = new Dictionary<int, OnMessageEventHandler>();
+    GameNet gameNet;
+
+    protected override void Awake()
+    {
+        base.Awake();
+        gameNet = new GameNet(receivedQueue);
+        RegisterHandlers();
+    }
+
+    /// <summary>
+    /// Every server message the client handles, by its id.
+    /// </summary>
+    void RegisterHandlers()
+    {
+    }
+
+    void AddHandler(System.Type msgType, OnMessageEventHandler handler)
+    {
+        handlers[MessageIds.GetId(msgType)] = handler;
+    }
+
+    void Start()
+    {
+        XMLBaseConfig config = MyXML.LoadXml<XMLBaseConfig>(Application.streamingAssetsPath + "/BaseConfig.unity3d", true);
+        XMLBaseInfo info = config != null ? config.GetCurrent() : null;
+        if (info == null || string.IsNullOrEmpty(info.GameServer))
+        {
+            if (LOG.LogError)
+                Debug.LogError("NetManager: no game server in the base config");
+            return;
+        }
+        string[] address = info.GameServer.Split(':');
+        gameNet.Connect(address[0], int.Parse(address[1]));
+    }
+
+    void Update()
+    {
+        CmdInfo cmd;
+        while (receivedQueue.TryDequeue(out cmd))
+        {
+            OnMessageEventHandler handler;
+            if (handlers.TryGetValue(cmd.id, out handler))
+            {
+                if (LOG.Log)
+                    Debug.Log("NetManager: received " + MessageIds.GetName(cmd.id));
+                handler(cmd);
+            }
+            else if (LOG.LogError)
+            {
+                Debug.LogError("NetManager: no handler for message " + cmd.id);
+            }
+        }
+    }
+
+    public GameNet GetGameNet()
+    {
+        return gameNet;
+    }
+
+    public void SendMsg(object msg)
+    {
+        GetGameNet().Send(MySerializer.Serialize(msg));
+    }
+
+    public void Quit()
+    {
+        if (LOG.Log)
+            Debug.Log("NetManager: quit");
+        gameNet.Close();
+    }
+}

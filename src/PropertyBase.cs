@@ -1,0 +1,10 @@
+using System.Xml.Serialization;
+
+/// <summary>One property of an item: its type (a text id base for its format) and value.</summary>
+public class PropertyBase
+{
+    [XmlAttribute("Type")]
+    public int Type = 0;
+    [XmlAttribute("Value")]
+    public int Value = 0;
+}

@@ -1,0 +1,5 @@
+/// <summary>Kinds of floating tip.</summary>
+public enum TIPS_TYPE
+{
+    _System = 0,
+}
