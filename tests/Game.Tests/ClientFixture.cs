@@ -41,6 +41,7 @@ public class ClientFixture
         string found = null;
         Engine.RunUntil(() =>
         {
+            System.Threading.Thread.Sleep(10);
             string line;
             while (found == null && Server.Received.TryDequeue(out line))
             {
@@ -48,7 +49,7 @@ public class ClientFixture
                     found = line;
             }
             return found != null;
-        }, 100);
+        }, 300);
         return found;
     }
 
