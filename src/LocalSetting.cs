@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Settings kept on the device through PlayerPrefs.
 /// </summary>
-public class LocalSetting
+public partial class LocalSetting
 {
     public static string GetString(string key)
     {

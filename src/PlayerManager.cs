@@ -1,7 +1,7 @@
 /// <summary>
 /// Holds the main player from data initialisation on.
 /// </summary>
-public class PlayerManager : UnitySingleton<PlayerManager>, IManager
+public partial class PlayerManager : UnitySingleton<PlayerManager>, IManager
 {
     public Player MainPlayer = new Player();
 }

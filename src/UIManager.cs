@@ -15,6 +15,13 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UITips, "UITips" },
         { UI_ID_NAME.UIMessageTip, "UIMessageTip" },
         { UI_ID_NAME.UITipNeedGoods, "UITipNeedGoods" },
+        { UI_ID_NAME.UIMyMessageTip, "UIMyMessageTip" },
+        { UI_ID_NAME.UIServerWait, "UIServerWait" },
+        { UI_ID_NAME.UIBossHurt, "UIBossHurt" },
+        { UI_ID_NAME.UIActiveUnchar, "UIActiveUnchar" },
+        { UI_ID_NAME.UISendBackSlider, "UISendBackSlider" },
+        { UI_ID_NAME.UIKorBind, "UIKorBind" },
+        { UI_ID_NAME.UIKorBindTip, "UIKorBindTip" },
     };
 
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();

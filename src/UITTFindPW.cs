@@ -150,7 +150,7 @@ public class UITTFindPW : MonoBehaviour
     {
         string url = string.Empty;
         UnitySingleton<UIManager>.Instance.ShowServerWait(true);
-        url = "https://www.publisher.example/api/user.php?act=6";
+        url = TTSDK.AccountURL + "api/user.php?act=6";
         var _www = new WWW(url, form);
         yield return _www;
         if (_www.error != null)

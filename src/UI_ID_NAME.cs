@@ -32,4 +32,5 @@ public enum UI_ID_NAME
     UICharmValue,
     UISkill,
     UITuJian,
+    UIMyMessageTip,
 }

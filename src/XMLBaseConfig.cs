@@ -60,6 +60,7 @@ public class XMLBaseInfo
     public string TT_cid = string.Empty;
     [XmlAttribute("TT_uwid")]
     public string TT_uwid = string.Empty;
+    [XmlAttribute("AccountURL")] public string AccountURL = string.Empty;
     /// <summary>The game server the client connects to, "host:port".</summary>
     [XmlAttribute("GameServer")]
     public string GameServer = string.Empty;

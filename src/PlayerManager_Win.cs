@@ -1,0 +1,5 @@
+/// <summary>The main player's role id.</summary>
+public partial class PlayerManager
+{
+    public uint MainPlayerID;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>The account login screen; findPWSuccess tells it a password reset went through.</summary>
+public class UITTLoginCtrl : MonoBehaviour
+{
+    public static bool findPWSuccess = false;
+}
