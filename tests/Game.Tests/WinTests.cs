@@ -1,0 +1,258 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+[Collection("Client")]
+public class WinTests
+{
+    static UIManager UI { get { return UnitySingleton<UIManager>.Instance; } }
+    static Player Me { get { return UnitySingleton<PlayerManager>.Instance.MainPlayer; } }
+    static string Text(Component c, string path) { return c.transform.FindChild(path).GetComponent<UILabel>().text; }
+    static bool Active(Component c, string path) { return c.transform.FindChild(path).gameObject.activeSelf; }
+
+    /// <summary>Runs frames in real time (the sockets and the web stand-in answer on their own threads).</summary>
+    static bool Until(System.Func<bool> cond, int ms = 3000)
+    {
+        System.DateTime end = System.DateTime.Now.AddMilliseconds(ms);
+        while (!cond())
+        {
+            if (System.DateTime.Now > end) return false;
+            Engine.RunFrames(1);
+            System.Threading.Thread.Sleep(2);
+        }
+        return true;
+    }
+
+    static string Sent(string name, int ms = 3000)
+    {
+        string found = null, line;
+        Until(() => { while (found == null && ClientFixture.Server.Received.TryDequeue(out line)) if (line.StartsWith(name + " ")) found = line; return found != null; }, ms);
+        return found;
+    }
+
+    static LeaderWarHurtData Row(uint id, ulong dmg) { return new LeaderWarHurtData { roleid = id, damageoutput_value = dmg }; }
+
+    [Fact]
+    public void BossHudFillsRowsFromServerAndSlides()
+    {
+        UnitySingleton<DataManager>.Instance.worldBossNames[501] = "Aria";
+        UnitySingleton<PlayerManager>.Instance.MainPlayerID = 502;
+        UIBossHurt hud = UI.Open(UI_ID_NAME.UIBossHurt) as UIBossHurt;
+        ClientFixture.Server.Send(new MSGS2C_LEADERWAR_HURTINFO { data = new[] { Row(501, 1000), Row(502, 250) }, self_damageoutput_value = 250 });
+        Until(() => Text(hud, "Item_BossHurt1/Label_Hurt") == "1000");
+        Assert.Equal("Aria", Text(hud, "Item_BossHurt1/Label_Name"));
+        Assert.Equal(0.25f, hud.transform.FindChild("Item_BossHurt2/SprHurt").GetComponent<UISprite>().fillAmount);
+        Assert.Equal(Color.yellow, hud.transform.FindChild("Item_BossHurt2/Label_Name").GetComponent<UILabel>().color);
+        Assert.Equal("", Text(hud, "Item_BossHurt3/Label_Name"));
+        Assert.False(Active(hud, "Item_BossHurt5/Label"));
+        Assert.Equal("250", Text(hud, "Item_My/Label_Hurt"));
+        Assert.Equal(0.25f, hud.transform.FindChild("Item_My/SprHurt").GetComponent<UISprite>().fillAmount);
+
+        ClientFixture.Server.Send(new MSGS2C_LEADERWAR_HURTINFO());
+        Until(() => Text(hud, "Item_BossHurt1/Label_Hurt") == "");
+        Assert.Equal("0", Text(hud, "Item_My/Label_Hurt"));
+        Assert.Equal(0f, hud.transform.FindChild("Item_My/SprHurt").GetComponent<UISprite>().fillAmount);
+
+        hud.MoveUI();
+        Engine.RunFrames(60);
+        Assert.Equal(-350f, hud.transform.localPosition.x);
+        hud.MoveUI();
+        Engine.RunFrames(60);
+        Assert.Equal(0f, hud.transform.localPosition.x);
+        UI.CloseWindowByID(UI_ID_NAME.UIBossHurt);
+    }
+
+    [Fact]
+    public void RealmPickerChecksLevelSendsScriptAndThrottles()
+    {
+        Me.byLevel = 30;
+        UIActiveUnchar win = UI.Open(UI_ID_NAME.UIActiveUnchar) as UIActiveUnchar;
+        List<Item_ActiveUnChar> markers = new List<Item_ActiveUnChar>();
+        Transform parent = win.transform.FindChild("Item_Unchared").parent;
+        for (int i = 0; i < parent.childCount; i++)
+            if (parent.GetChild(i).name == "Item_Unchared(Clone)")
+                markers.Add(parent.GetChild(i).GetComponent<Item_ActiveUnChar>());
+        Assert.Equal(2, markers.Count);
+        Assert.Equal("Entry Lv. 30", Text(markers[0], "Lab_EnterLv"));
+        Assert.True(Active(markers[0], "btn_Check"));
+        Assert.Equal("Icon_10002", win.transform.FindChild("Item_Goods1/SprIcon").GetComponent<UISprite>().spriteName);
+
+        ClientFixture.ClearSent();
+        win.SendCX();
+        int mark = ClientFixture.Mark;
+        win.SendCX();
+        Assert.True(ClientFixture.Logged(mark, "[Tip] Please wait a moment"));
+        Assert.Equal("MSGC2S_MISC_CHUANSONG {\"type\":9301}", Sent("MSGC2S_MISC_CHUANSONG", 300));
+        Assert.Null(Sent("MSGC2S_MISC_CHUANSONG", 100));
+
+        markers[1].OnClick();
+        Engine.RunFrames(150);
+        Assert.False(Active(markers[0], "btn_Check"));
+        Assert.False(win.transform.FindChild("Item_Goods2/SprIcon").GetComponent<UISprite>().enabled);
+        mark = ClientFixture.Mark;
+        win.SendCX();
+        Assert.True(ClientFixture.Logged(mark, "[Tip] Your level is too low"));
+        Assert.Null(Sent("MSGC2S_MISC_CHUANSONG", 300));
+        UI.CloseWindowByID(UI_ID_NAME.UIActiveUnchar, true);
+    }
+
+    [Fact]
+    public void ReclaimSliderKeepsRangeAndPaysWithGoldOrConfirmedGems()
+    {
+        LocalSetting.SetOnlineSetting("bSendBackSlider", 0);
+        UISendBackSlider.ShowBackInfo("Arena", 0, 3, 2, 10, 100, 25, 77);
+        UISendBackSlider win = UI.Open(UI_ID_NAME.UISendBackSlider) as UISendBackSlider;
+        Assert.Equal("Arena (3 + VIP 2 left)", Text(win, "Lab_Name"));
+        Assert.Equal("Cost: 300 gold (100 each)", Text(win, "Lab_Cost"));
+        for (int i = 0; i < 4; i++) win.AddOne();
+        Assert.Equal("5", Text(win, "Slider/Thumb/LabNum"));
+        UISlider slider = win.transform.FindChild("Slider").GetComponent<UISlider>();
+        slider.value = 0f;
+        win.OnMySliderValueChange();
+        Assert.Equal("1", Text(win, "Slider/Thumb/LabNum"));
+        win.SubOne();
+        Assert.Equal("1", Text(win, "Slider/Thumb/LabNum"));
+
+        Me.pMoney = 50;
+        ClientFixture.ClearSent();
+        int mark = ClientFixture.Mark;
+        win.AddOne();
+        win.SendBackMsg();
+        Assert.True(ClientFixture.Logged(mark, "[GoodsTip] Gold"));
+        Me.pMoney = 200;
+        win.SendBackMsg();
+        Assert.Equal("MSGC2S_RETRIEVE_GETREWARD {\"seqid\":77,\"type\":1,\"count\":2}", Sent("MSGC2S_RETRIEVE_GETREWARD", 300));
+
+        Me.pGem = 100;
+        UISendBackSlider.ShowBackInfo("Arena", 1, 3, 2, 10, 100, 25, 77);
+        UI.Open(UI_ID_NAME.UISendBackSlider);
+        win.AddOne(); win.AddOne();
+        Assert.Equal("Cost: 80 gems (10 each, VIP 25 each)", Text(win, "Lab_Cost"));
+        mark = ClientFixture.Mark;
+        win.SendBackMsg();
+        Assert.True(ClientFixture.Logged(mark, "[Message] Spend 80 gems to reclaim?"));
+        UIMyMessageTip box = UI.GetWindow(UI_ID_NAME.UIMyMessageTip) as UIMyMessageTip;
+        Assert.True(Active(box, "btnCancel"));
+        box.OnClickCheck();
+        box.OnClickOK();
+        Assert.Equal("MSGC2S_RETRIEVE_GETREWARD {\"seqid\":77,\"type\":2,\"count\":5}", Sent("MSGC2S_RETRIEVE_GETREWARD", 300));
+        mark = ClientFixture.Mark;
+        win.SendBackMsg();
+        Assert.NotNull(Sent("MSGC2S_RETRIEVE_GETREWARD", 300));
+        Assert.False(ClientFixture.Logged(mark, "[Message]"));
+
+        UISendBackSlider.ShowBackInfo("Arena", 0, 0, 0, 10, 100, 25, 77);
+        UI.Open(UI_ID_NAME.UISendBackSlider);
+        Assert.False(UI.HasThisUI(UI_ID_NAME.UISendBackSlider));
+    }
+
+    [Fact]
+    public void GemReclaimCancelledSendsNothing()
+    {
+        LocalSetting.SetOnlineSetting("bSendBackSlider", 0);
+        Me.pGem = 100;
+        UISendBackSlider.ShowBackInfo("Arena", 1, 3, 0, 10, 100, 25, 78);
+        UISendBackSlider win = UI.Open(UI_ID_NAME.UISendBackSlider) as UISendBackSlider;
+        ClientFixture.ClearSent();
+        win.SendBackMsg();
+        (UI.GetWindow(UI_ID_NAME.UIMyMessageTip) as UIMyMessageTip).OnClickCancel();
+        Assert.Null(Sent("MSGC2S_RETRIEVE_GETREWARD", 300));
+        Assert.Equal(0, LocalSetting.GetOnlineSetting("bSendBackSlider"));
+    }
+
+    [Fact]
+    public void KoreanBindOpensFromTipAndLogsInWithKey()
+    {
+        UIKorBindTip tip = UI.Open(UI_ID_NAME.UIKorBindTip) as UIKorBindTip;
+        tip.GoBindUI();
+        UIKorBind bind = UI.GetWindow(UI_ID_NAME.UIKorBind) as UIKorBind;
+        Assert.True(UI.HasThisUI(UI_ID_NAME.UIKorBind));
+        Assert.Equal("Icon_Gem", bind.transform.FindChild("Item_BindReward/SprIcon").GetComponent<UISprite>().spriteName);
+        Assert.True(Active(bind, "Btn_BindGoogle"));
+        int mark = ClientFixture.Mark;
+        bind.BindGoogle();
+        Assert.True(ClientFixture.Logged(mark, "SDK: LoginCustom 5_" + Helper.GetLoginKeyKor()));
+        bind.BindFaceBook();
+        Assert.True(ClientFixture.Logged(mark, "SDK: LoginCustom 4_" + Helper.GetLoginKeyKor()));
+
+        DataManager.AppConfig.functions.Add(new AppFunctionSwitch { ID = (int)FunctionCheckType.KOR_GOOGLE, Open = false });
+        try
+        {
+            UI.Open(UI_ID_NAME.UIKorBind);
+            Assert.False(Active(bind, "Btn_BindGoogle"));
+        }
+        finally { DataManager.AppConfig.functions.RemoveAt(DataManager.AppConfig.functions.Count - 1); }
+    }
+
+    [Fact]
+    public void AppointmentOffersLeaderPostOnlyToLeaderAndSendsPick()
+    {
+        UITradeMemeberAppointment win = new GameObject("Appoint").AddComponent<UITradeMemeberAppointment>();
+        UnitySingleton<TradeManager>.Instance.mainTradeJob = 2;
+        win.SetData(801, "Bram");
+        Assert.Equal("Appoint Bram as:", Text(win, "LabInfo"));
+        Assert.False(Active(win, "Grid/ItemC3"));
+        int mark = ClientFixture.Mark;
+        win.TryToAppoint();
+        Assert.True(ClientFixture.Logged(mark, "[Tip] Pick a post first."));
+        win._OnClick("ItemC2");
+        win._OnClick("ItemC2");
+        Assert.False(Active(win, "sprCheck"));
+        UnitySingleton<TradeManager>.Instance.mainTradeJob = 3;
+        win.SetData(801, "Bram");
+        Assert.True(Active(win, "Grid/ItemC3"));
+        win._OnClick("ItemC3");
+        ClientFixture.ClearSent();
+        win.TryToAppoint();
+        Assert.Equal("MSGC2S_FAMILY_APPOINJOB {\"roleid\":801,\"jobid\":2}", Sent("MSGC2S_FAMILY_APPOINJOB"));
+    }
+
+    [Fact]
+    public void LoadingShowsTipBackgroundAndFillsBar()
+    {
+        UILoading loading = new GameObject("UILoading").AddComponent<UILoading>();
+        string tip = Text(loading, "Loading/Lab_Tip");
+        Assert.StartsWith("Tip: ", tip);
+        Assert.True(Active(loading, "Loading/slider"));
+        UISlider bar = loading.transform.FindChild("Loading/slider").GetComponent<UISlider>();
+        Engine.RunFrames(10);
+        Assert.InRange(bar.value, 0.01f, 0.9f);
+        Engine.RunFrames(300);
+        Assert.Equal(1f, bar.value);
+        Assert.StartsWith("loading_bg0", loading.transform.FindChild("Loading/bg").GetComponent<UITexture>().mainTexture.name);
+        Object.Destroy(loading.gameObject);
+    }
+
+    [Fact]
+    public void DarkLoadingHidesBarAndFadesBackgroundIn()
+    {
+        List<AppFunctionSwitch> fs = DataManager.AppConfig.functions;
+        fs.ForEach(f => { if (f.ID == 2002 || f.ID == 2003) f.Open = true; });
+        try
+        {
+            UILoading loading = new GameObject("UILoading").AddComponent<UILoading>();
+            Assert.False(Active(loading, "Loading/slider"));
+            Assert.False(Active(loading, "Loading/Lab_Tip"));
+            Engine.RunFrames(20);
+            Assert.InRange(loading.transform.FindChild("Loading/bg").GetComponent<TweenAlpha>().alpha, 0.05f, 0.99f);
+            Object.Destroy(loading.gameObject);
+        }
+        finally { fs.ForEach(f => { if (f.ID == 2002 || f.ID == 2003) f.Open = false; }); }
+    }
+
+    [Fact]
+    public void ArenaSceneLoadsArenaPanel()
+    {
+        SceneManager.preServerSceneType = ServerSceneType.REGIONAI_TYPE_NEWARENA;
+        try
+        {
+            int mark = ClientFixture.Mark;
+            UILoading loading = new GameObject("UILoading").AddComponent<UILoading>();
+            Assert.False(Active(loading, "Loading"));
+            Until(() => ClientFixture.Logged(mark, "UIArenaLoading: Show"));
+            Assert.True(ClientFixture.Logged(mark, "UIArenaLoading: Show"));
+            Object.Destroy(loading.gameObject);
+        }
+        finally { SceneManager.preServerSceneType = ServerSceneType.REGIONAI_TYPE_NORMAL; }
+    }
+}
