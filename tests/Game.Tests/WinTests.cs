@@ -255,4 +255,89 @@ public class WinTests
         }
         finally { SceneManager.preServerSceneType = ServerSceneType.REGIONAI_TYPE_NORMAL; }
     }
+
+    static UITTFindPW FindPW(AccountServerStub stub, string acc, string phone, string code, string pw)
+    {
+        System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        l.Start();
+        int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        if (stub != null) stub.Start(port);
+        TTSDK.AccountURL = "http://127.0.0.1:" + port + "/";
+        UITTFindPW win = new GameObject("UITTFindPW").AddComponent<UITTFindPW>();
+        win.Show();
+        string[] v = { acc, phone, code, pw };
+        string[] names = { "iAcc", "iPhoneNum", "iCode", "iPassword1" };
+        for (int i = 0; i < 4; i++) win.transform.FindChild(names[i]).GetComponent<UIInput>().value = v[i];
+        return win;
+    }
+
+    [Fact]
+    public void PasswordResetChecksInputThenSendsSignedRequest()
+    {
+        AccountServerStub stub = new AccountServerStub("6000");
+        UITTFindPW win = FindPW(stub, "", "", "", "");
+        string[][] steps = {
+            new[] { "iAcc", "hero", "Please enter your account." }, new[] { "iPhoneNum", "1380013800", "Please enter the phone number bound" },
+            new[] { "iPhoneNum", "13800138000", "must have 11 digits" }, new[] { "iCode", "4321", "Please enter the code." },
+            new[] { "iPassword1", "12345", "Please enter a new password." }, new[] { "iPassword1", "secret1", "6 to 20 characters" } };
+        foreach (string[] step in steps)
+        {
+            int m = ClientFixture.Mark;
+            win.SendFindKey();
+            Assert.True(ClientFixture.Logged(m, step[2]), step[2]);
+            win.transform.FindChild(step[0]).GetComponent<UIInput>().value = step[1];
+        }
+        Assert.True(stub.Received.IsEmpty);
+        UITTLoginCtrl.findPWSuccess = false;
+        win.SendFindKey();
+        Assert.True(Until(() => UITTLoginCtrl.findPWSuccess));
+        string line;
+        Assert.True(stub.Received.TryDequeue(out line));
+        Assert.True(stub.Received.IsEmpty);
+        Assert.StartsWith("/api/user.php?act=6 ", line);
+        var form = System.Web.HttpUtility.ParseQueryString(line.Substring(line.IndexOf(' ') + 1));
+        string pw = Helper.MD5("secret1");
+        Assert.Equal(pw, form["pwd"]);
+        Assert.Equal(Helper.MD5("hero13800138000" + "4321" + pw + form["ts"] + form["gid"] + form["uaid"] + form["uwid"] + TTSDK.MystrTTKey), form["sign"]);
+        Assert.Equal(pw, LocalSetting.GetString("TTPassword"));
+
+        stub.Status = "6004";
+        UITTLoginCtrl.findPWSuccess = false;
+        int mark = ClientFixture.Mark;
+        win.SendFindKey();
+        Assert.True(Until(() => ClientFixture.Logged(mark, "[Message] The account does not exist.")));
+        Assert.False(UITTLoginCtrl.findPWSuccess);
+        stub.Stop();
+        Object.Destroy(win.gameObject);
+    }
+
+    [Fact]
+    public void PasswordResetWithoutAccountServerShowsNetworkTip()
+    {
+        UITTFindPW win = FindPW(null, "hero", "13800138000", "4321", "secret1");
+        int mark = ClientFixture.Mark;
+        win.SendFindKey();
+        Assert.True(Until(() => ClientFixture.Logged(mark, "[Message] Cannot reach the account server.")));
+        Object.Destroy(win.gameObject);
+    }
+
+    [Fact]
+    public void GettingCodeStartsCountdownOnButton()
+    {
+        AccountServerStub stub = new AccountServerStub("6000");
+        UITTFindPW win = FindPW(stub, "hero", "13800138000", "", "");
+        UILabel btn = win.transform.FindChild("btnGetCode/LabTip").GetComponent<UILabel>();
+        Assert.Equal("Get code", btn.text);
+        win.SendGetCode();
+        Assert.True(Until(() => btn.text == "59s"));
+        string line;
+        Assert.True(stub.Received.TryDequeue(out line));
+        Assert.StartsWith("/api/user.php?act=5 name=hero&phone=13800138000&type=2", line);
+        win.SendGetCode();
+        Until(() => false, 200);
+        Assert.True(stub.Received.IsEmpty);
+        stub.Stop();
+        Object.Destroy(win.gameObject);
+    }
 }
