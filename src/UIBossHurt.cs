@@ -80,8 +80,7 @@ public class UIBossHurt : UIWindow
             int maxScore = 1;
             if (hurtMsg.data.Length > 0)
             {
-                // If the top damage is zero, every ratio divides by zero.
-                maxScore = (int)hurtMsg.data[0].damageoutput_value;
+                maxScore = System.Math.Max(1, (int)hurtMsg.data[0].damageoutput_value);
             }
             //top5
             for (int j = 0; j < 5; j++)

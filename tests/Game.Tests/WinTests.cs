@@ -63,6 +63,18 @@ public class WinTests
     }
 
     [Fact]
+    public void BossHudWithZeroTopDamageShowsEmptyBars()
+    {
+        UIBossHurt hud = UI.Open(UI_ID_NAME.UIBossHurt) as UIBossHurt;
+        UIBossHurt.hurtInfo = new MSGS2C_LEADERWAR_HURTINFO { data = new[] { Row(501, 0) }, self_damageoutput_value = 0 };
+        Engine.RunFrames(2);
+        Assert.Equal("0", Text(hud, "Item_BossHurt1/Label_Hurt"));
+        Assert.Equal(0f, hud.transform.FindChild("Item_BossHurt1/SprHurt").GetComponent<UISprite>().fillAmount);
+        Assert.Equal(0f, hud.transform.FindChild("Item_My/SprHurt").GetComponent<UISprite>().fillAmount);
+        UI.CloseWindowByID(UI_ID_NAME.UIBossHurt);
+    }
+
+    [Fact]
     public void RealmPickerChecksLevelSendsScriptAndThrottles()
     {
         Me.byLevel = 30;
