@@ -527,11 +527,11 @@ public class UIMoyinFJ : MonoBehaviour
             return;
         if (!bInit)
             return;
-        if (go.name.StartsWith("Item_myMoyinFJ_"))
+        if (go.name.StartsWith("Item_MoyinFJList_"))
         {
             int wextIndex = 0;
             //获取对象
-            int.TryParse(go.name.Replace("Item_myMoyinFJ_", string.Empty), out wextIndex);
+            int.TryParse(go.name.Replace("Item_MoyinFJList_", string.Empty), out wextIndex);
             //不满行显示空
             if (realIndex > 0)
             {

@@ -343,6 +343,7 @@ public class UIMoyinQH : MonoBehaviour
                 break;
             case "Btn_Auto":
                 IsAutoQH = true;
+                bTimeGo = true;
                 objAuto.SetActive(false);
                 objConAuto.SetActive(true);
                 break;

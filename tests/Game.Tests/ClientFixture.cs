@@ -35,10 +35,12 @@ public class ClientFixture
         }
     }
 
-    /// <summary>Runs frames until the stand-in has printed a message of that name, and returns it.</summary>
+    /// <summary>Runs frames until the stand-in has printed a message of that name (at most 2 s, as it
+    /// reads on its own thread), and returns it.</summary>
     public static string WaitSent(string name)
     {
         string found = null;
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
         Engine.RunUntil(() =>
         {
             string line;
@@ -47,8 +49,10 @@ public class ClientFixture
                 if (line.StartsWith(name + " "))
                     found = line;
             }
-            return found != null;
-        }, 100);
+            if (found == null)
+                System.Threading.Thread.Sleep(1);
+            return found != null || clock.ElapsedMilliseconds > 2000;
+        }, int.MaxValue);
         return found;
     }
 
