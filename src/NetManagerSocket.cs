@@ -24,6 +24,15 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     /// </summary>
     void RegisterHandlers()
     {
+        AddHandler(typeof(MSGS2C_MC_AQUEST_LIST), OnRevelryList);
+        AddHandler(typeof(MSGS2C_MC_AQUEST_GETREWARD), OnRevelryGetReward);
+        AddHandler(typeof(MSGS2C_MC_FFZ_COUNT), OnRolloverCount);
+        AddHandler(typeof(MSGS2C_MC_FFZ_RECEIVE), OnRolloverReceive);
+        AddHandler(typeof(MSGS2C_MC__FFZ_GOODS_SHOW), OnRolloverGoods);
+        AddHandler(typeof(MSGS2C_MC__FFZ_CUMU_REWARD), OnRolloverReward);
+        AddHandler(typeof(MSGS2C_PRE_CUMUINFO), OnCumuInfo);
+        AddHandler(typeof(MSGS2C_INVITECODE_INFO), OnInviteInfo);
+        AddHandler(typeof(MSGS2C_INVITECODE_BINDRESULT), OnInviteBindResult);
     }
 
     void AddHandler(System.Type msgType, OnMessageEventHandler handler)

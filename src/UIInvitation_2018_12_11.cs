@@ -193,6 +193,7 @@ public class UIInvitation_2018_12_11 : MonoBehaviour
         if (string.IsNullOrEmpty(Lab_Input.text))
         {
             string str =  UnitySingleton<DataManager>.Instance.GetString(560013);
+            UnitySingleton<UIManager>.Instance.ShowTip(TIPS_TYPE._System, str);
             return;
         }
 
