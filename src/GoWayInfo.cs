@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>Where a "go" button leads: OpenType 1 opens the window UIID.</summary>
+/// <summary>Where a "go" button leads: the window UIID, and the page (SpecialType) to open it on.</summary>
 public class GoWayInfo
 {
     public int OpenType;
@@ -11,7 +11,8 @@ public class GoWayInfo
     {
         if (LOG.Log)
             Debug.Log("GoWay: " + OpenType + " " + UIID + " " + SpecialType);
-        if (OpenType == 1)
-            UnitySingleton<UIManager>.Instance.Open(UIID);
+        if (UIID == UI_ID_NAME.UIRechargeSystem)
+            UIRechargeActive.SetGoWayInfo(this);
+        UnitySingleton<UIManager>.Instance.Open(UIID);
     }
 }

@@ -22,6 +22,7 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UISendBackSlider, "UISendBackSlider" },
         { UI_ID_NAME.UIKorBind, "UIKorBind" },
         { UI_ID_NAME.UIKorBindTip, "UIKorBindTip" },
+        { UI_ID_NAME.UIRechargeSystem, "UIRechargeActive" },
     };
 
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
