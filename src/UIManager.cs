@@ -15,6 +15,10 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UITips, "UITips" },
         { UI_ID_NAME.UIMessageTip, "UIMessageTip" },
         { UI_ID_NAME.UITipNeedGoods, "UITipNeedGoods" },
+        { UI_ID_NAME.UIGoodsTipNormal, "UIGoodsTipNormal" },
+        { UI_ID_NAME.UIGoodsTipFuShi, "UIGoodsTipFuShi" },
+        { UI_ID_NAME.UIGoodsTipMoling, "UIGoodsTipMoling" },
+        { UI_ID_NAME.UIGoodsTipMoYing, "UIGoodsTipMoYing" },
     };
 
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
