@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 
-/// <summary>One property of an item: its type (a text id base for its format) and value.</summary>
+/// <summary>One property of an item: its type (a row of Data/Property.xml) and value.</summary>
 public class PropertyBase
 {
     [XmlAttribute("Type")]

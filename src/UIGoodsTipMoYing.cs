@@ -139,6 +139,7 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                 strBProp += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(list[i].Type, value);
             }
             labBPro.text = strBProp;
+            labScore.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(532616), (int)fs);
 
             labTPro.text = string.Empty;
             objLabTPro.SetActive(false);
@@ -209,9 +210,8 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                     {
                         str = MyColor.SetColor(str, EMyColor.GRAY);
                     }
-                    // The header count is always written as 0 out of the set size; the worn-piece
-                    // count computed above is not used in it.
-                    string title = UnitySingleton<DataManager>.Instance.GetString(info.DesID)+("0" + "/"
+                    // The header counts the worn pieces out of the set size.
+                    string title = UnitySingleton<DataManager>.Instance.GetString(info.DesID)+(IsEquip + "/"
                         + info.MoYinSuitInfoCompose.Count + "\n\n");
                     labTPro.text = title + str;
                     objLabTPro.SetActive(true);
