@@ -1,12 +1,10 @@
 /// <summary>Level helpers of the tips.</summary>
 public partial class Helper
 {
-    /// <summary>The top ordinary level; above it levels count as supreme levels.</summary>
-    public const uint SupremeLv = 100;
-
-    /// <summary>The level as shown: "Supreme N" above the top level, else the number.</summary>
+    /// <summary>The level as shown: above the top ordinary level (100) levels count as supreme levels, "Supreme N".</summary>
     public static string SupremeLvOtherNum(uint lv)
     {
-        return lv > SupremeLv ? string.Format(UnitySingleton<DataManager>.Instance.GetString(532612), lv - SupremeLv) : lv.ToString();
+        const uint top = 100;
+        return lv > top ? string.Format(UnitySingleton<DataManager>.Instance.GetString(532612), lv - top) : lv.ToString();
     }
 }
