@@ -1,9 +1,6 @@
-/// <summary>The inscription table (Data/MoYin.xml), loaded on first use, and property texts.</summary>
+/// <summary>The inscription table (Data/MoYin.xml), loaded on first use.</summary>
 public partial class DataManager
 {
-    /// <summary>Text ids PropertyNameText + type name the properties.</summary>
-    const int PropertyNameText = 800000;
-
     MoYinConfig _moYinConfig;
     public MoYinConfig moYinConfig
     {
@@ -26,6 +23,11 @@ public partial class DataManager
         return new MoYinUpgradePosList();
     }
 
+    public MoYinUpgradePosUpInfoList GetMoYinPosConfigByPosLv(int pos, int lv)
+    {
+        return GetMoYinPosConfigByPos(pos).GetMoYinPosConfigByLv(lv);
+    }
+
     /// <summary>The highest tier the summed slot level reaches, and in next the tier after it (NeedValue 0 for none).</summary>
     public UpgradeActCondition GetMoYinUpgradeAct(int sumLv, ref UpgradeActCondition next)
     {
@@ -45,9 +47,4 @@ public partial class DataManager
         return cur;
     }
 
-    /// <summary>A property as the player reads it: "Attack +120".</summary>
-    public string GetAddtionProFomatString(int type, int value)
-    {
-        return GetString(PropertyNameText + type) + " +" + value;
-    }
 }

@@ -1,4 +1,7 @@
-/// <summary>An inscription worn in one of the main player's ten inscription slots.</summary>
-public partial class MoYinData : Goods
+namespace Games.LogicObj
 {
+    /// <summary>An inscription the main player wears: the item, kept in its slot (Player.MoYinEquips).</summary>
+    public class MoYinData : Goods
+    {
+    }
 }

@@ -15,6 +15,7 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UITips, "UITips" },
         { UI_ID_NAME.UIMessageTip, "UIMessageTip" },
         { UI_ID_NAME.UITipNeedGoods, "UITipNeedGoods" },
+        { UI_ID_NAME.UIHelp, "UIHelp" },
         { UI_ID_NAME.UIMyMessageTip, "UIMyMessageTip" },
         { UI_ID_NAME.UIServerWait, "UIServerWait" },
         { UI_ID_NAME.UIBossHurt, "UIBossHurt" },
@@ -23,6 +24,10 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UIKorBind, "UIKorBind" },
         { UI_ID_NAME.UIKorBindTip, "UIKorBindTip" },
         { UI_ID_NAME.UIRechargeSystem, "UIRechargeActive" },
+        { UI_ID_NAME.UIGoodsTipNormal, "UIGoodsTipNormal" },
+        { UI_ID_NAME.UIGoodsTipFuShi, "UIGoodsTipFuShi" },
+        { UI_ID_NAME.UIGoodsTipMoling, "UIGoodsTipMoling" },
+        { UI_ID_NAME.UIGoodsTipMoYing, "UIGoodsTipMoYing" },
     };
 
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();

@@ -53,12 +53,6 @@ public partial class UIManager
         else
             CloseWindowByID(UI_ID_NAME.UIServerWait, bForce);
     }
-
-    // issue 3 replaces this with the goods tip
-    public void ShowNoGoodTip(int goodIndex, int num, string strTip)
-    {
-        Debug.Log("[GoodsTip] " + UnitySingleton<GoodsManager>.Instance.GetGoodsName(goodIndex, false));
-    }
 }
 
 /// <summary>The message box window: text, OK, Cancel and the "don't ask again" check.</summary>

@@ -56,6 +56,7 @@ public class UILabel : UIWidget
     string mText = string.Empty;
     public int fontSize = 16;
     public Overflow overflowMethod = Overflow.ShrinkContent;
+    public NGUIText.Alignment alignment = NGUIText.Alignment.Left;
 
     public string text
     {

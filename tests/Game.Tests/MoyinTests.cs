@@ -1,3 +1,4 @@
+using Games.LogicObj;
 using System;
 using UnityEngine;
 using Xunit;
@@ -65,7 +66,7 @@ public class MoyinTests : IDisposable
         Assert.Equal("Icon_MoYinGold", ui.transform.FindChild("sprCurrencyIcon").GetComponent<UISprite>().spriteName);
         int mark = ClientFixture.Mark;
         ui._OnClick("Btn_Help");
-        Assert.True(ClientFixture.Logged(mark, "[Help] Inscriptions: Wear inscriptions"));
+        Assert.True(ClientFixture.Logged(mark, "[Help] Help: Wear inscriptions"));
     }
 
     [Fact]

@@ -66,7 +66,7 @@ public class RechargeTests
         Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":0}", Sent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
         Assert.False(Active("UIRecAcitves/Grid/Item_CR1"));
         UI.CloseWindowByID(UI_ID_NAME.UIRechargeSystem);
-        new GoWayInfo { UIID = UI_ID_NAME.UIRechargeSystem, SpecialType = (int)UIRecAcitve_Type.CumulativeRecharge }.GoWay();
+        new GoWayInfo { UIID = UI_ID_NAME.UIRechargeSystem, SpecialType = (SpecialGoWay)(int)UIRecAcitve_Type.CumulativeRecharge }.GoWay();
         Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":0}", Sent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
         Assert.Equal(Win.FindChild("Toggles/Toggle_TRecharge"), Win.FindChild("Toggles/Toggle_TRecharge/sprCheck").parent);
     }
@@ -151,7 +151,7 @@ public class RechargeTests
         Assert.Equal("50", Find<UILabel>("UIRollover/UIFFZBuyCount/Lab_Cost").text);
         int mark = ClientFixture.Mark;
         panel._Onclick("Btn_Help");
-        Assert.True(ClientFixture.Logged(mark, "[Help] Each recharge gives 2 more flips."));
+        Assert.True(ClientFixture.Logged(mark, "Each recharge gives 2 more flips."));
         SendRollover(30, 0);
         Assert.False(Active("UIRollover/Btn_Add"));
         panel._Onclick("Btn_Add");

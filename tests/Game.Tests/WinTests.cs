@@ -130,7 +130,7 @@ public class WinTests
         int mark = ClientFixture.Mark;
         win.AddOne();
         win.SendBackMsg();
-        Assert.True(ClientFixture.Logged(mark, "[GoodsTip] Gold"));
+        Assert.True(ClientFixture.Logged(mark, "[NeedGoods] Not enough [FFFFFF]Gold[-]"));
         Me.pMoney = 200;
         win.SendBackMsg();
         Assert.Equal("MSGC2S_RETRIEVE_GETREWARD {\"seqid\":77,\"type\":1,\"count\":2}", Sent("MSGC2S_RETRIEVE_GETREWARD", 300));

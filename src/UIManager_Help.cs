@@ -2,11 +2,11 @@ using UnityEngine;
 
 public partial class UIManager
 {
-    // issue 3 replaces this with the help window
+    /// <summary>Opens the help window with its title and text.</summary>
     public void ShowHelp(string text, int titleID, NGUIText.Alignment align = NGUIText.Alignment.Left)
     {
-        if (LOG.Log)
-            Debug.Log("[Help] " + text);
+        UIHelp help = Open(UI_ID_NAME.UIHelp) as UIHelp;
+        help.SetHelp(UnitySingleton<DataManager>.Instance.GetString(titleID), text, align);
     }
 
     public void ShowHelp(int textID, int titleID, NGUIText.Alignment align = NGUIText.Alignment.Left)
