@@ -8,7 +8,7 @@ public class Item_SSHCgood : MonoBehaviour {
     bool bInit = false;
     void Init()
     {
-        if (bInit) return;
+        if (bInit && goods != null) return;
         bInit = true;
         goods = transform.FindChild("ItemSSGoods").GetComponent<Item_SSGoods>();
     }
