@@ -70,7 +70,6 @@ public class UISSInfo : MonoBehaviour
             else
                 slot.SetData(0, 0, 0);
         }
-        transform.FindChild("Bag").gameObject.SetActive(false);
         if (forUIshenshou)
             UIShenShou.IsRefreshRed = true;
     }
@@ -100,8 +99,10 @@ public class UISSInfo : MonoBehaviour
         ShowUI();
     }
 
+    /// <summary>Hides the tab and closes its bag.</summary>
     public void Hide()
     {
+        transform.FindChild("Bag").gameObject.SetActive(false);
         gameObject.SetActive(false);
     }
 }

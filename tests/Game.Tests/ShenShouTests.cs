@@ -174,9 +174,13 @@ public class ShenShouTests
     }
 
     [Fact]
-    public void RequestToIntensifyAPieceOpensThatTab()
+    public void RequestsFromOtherScreensOpenTheBagAndTheIntensifyTab()
     {
         UIShenShou win = Open(50);
+        UIShenShou.showBagByPos = 2;
+        Engine.RunFrames(3);
+        Item_SSGoods[] bag = win.transform.FindChild("UI_assist/Bag/Grid").GetComponentsInChildren<Item_SSGoods>();
+        Assert.Equal("Icon_70002", Child<UISprite>(Assert.Single(bag), "SprIcon").spriteName);
         UIShenShou.IsOpenSSQHUI = P.ssInfos[2].dicEquip[2];
         Engine.RunFrames(3);
         Assert.Equal(104, UIShenShouQH.curEqid);
