@@ -43,8 +43,8 @@ public partial class DataManager
         return info == null ? string.Empty : GetString(info.NameIndex);
     }
 
-    /// <summary>The value as shown: a percent type with decimals places ("1.5%" for 150), else the number.</summary>
-    public string GetAddtionProValue(int type, int value, int decimals = 1)
+    /// <summary>The value as shown: a percent type with decimals places ("1.5%" for 150 with 1), else the number.</summary>
+    public string GetAddtionProValue(int type, int value, int decimals = 0)
     {
         AddtionProInfo info = GetAddtionPro(type);
         if (info != null && info.Percent == 1)
@@ -55,6 +55,6 @@ public partial class DataManager
     /// <summary>"Name +value".</summary>
     public string GetAddtionProFomatString(int type, int value)
     {
-        return GetAddtionProName(type) + " +" + GetAddtionProValue(type, value);
+        return GetAddtionProName(type) + " +" + GetAddtionProValue(type, value, 1);
     }
 }

@@ -1,8 +1,10 @@
-/// <summary>Classes (occupations) and their names by stage.</summary>
-public static partial class Occupation
+/// <summary>
+/// The classes: a class's name at a stage of its advancement is text 100100 + class × 10 + stage;
+/// class 0 stands for every class.
+/// </summary>
+public static class Occupation
 {
-    /// <summary>Text id 900700 + occ*10 + stage names a class at a stage.</summary>
-    const int OccNameText = 900700;
+    const int OccNameText = 100100;
 
     public static string GetOccName(int occ, int stage)
     {
