@@ -174,6 +174,7 @@ public class TipsTests
     {
         Global.ClearAllNeedGoodsMessageTip();
         int mark = ClientFixture.Mark;
+        Global.ClearAllNeedGoodsMessageTip();
         UI.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(51), 0, null);
         Assert.True(ClientFixture.Logged(mark, "[NeedGoods] Not enough [FFFFFF]Gold[-]."));
         Assert.Equal("Gold.", Lab(Tip(UI_ID_NAME.UIGoodsTipNormal), "Mid/Panel/Lab_Desc"));

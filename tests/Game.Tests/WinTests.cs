@@ -128,6 +128,7 @@ public class WinTests
         Me.pMoney = 50;
         ClientFixture.ClearSent();
         int mark = ClientFixture.Mark;
+        Global.ClearAllNeedGoodsMessageTip();
         win.AddOne();
         win.SendBackMsg();
         Assert.True(ClientFixture.Logged(mark, "[NeedGoods] Not enough [FFFFFF]Gold[-]"));
