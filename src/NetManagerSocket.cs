@@ -24,6 +24,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     /// </summary>
     void RegisterHandlers()
     {
+        AddHandler(typeof(MSGS2C_COUNTRY_GETVAR), OnCountryGetVar);
     }
 
     void AddHandler(System.Type msgType, OnMessageEventHandler handler)

@@ -15,6 +15,7 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UITips, "UITips" },
         { UI_ID_NAME.UIMessageTip, "UIMessageTip" },
         { UI_ID_NAME.UITipNeedGoods, "UITipNeedGoods" },
+        { UI_ID_NAME.UIReName, "UIReName" },
     };
 
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();

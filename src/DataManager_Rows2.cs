@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+
+/// <summary>The boss, welfare and property tables and their look-ups.</summary>
+public partial class DataManager
+{
+    WorldBossConfig _worldBossConfig;
+    public WorldBossConfig worldBossConfig { get { if (_worldBossConfig == null) _worldBossConfig = LoadTable<WorldBossConfig>("WorldBoss") ?? new WorldBossConfig(); return _worldBossConfig; } }
+    WelfareConfig _welfareConfig;
+    public WelfareConfig welfareConfig { get { if (_welfareConfig == null) _welfareConfig = LoadTable<WelfareConfig>("Welfare") ?? new WelfareConfig(); return _welfareConfig; } }
+    PropertyConfig _propertyConfig;
+    public PropertyConfig propertyConfig { get { if (_propertyConfig == null) _propertyConfig = LoadTable<PropertyConfig>("Property") ?? new PropertyConfig(); return _propertyConfig; } }
+
+    /// <summary>Gems of the level fund the player has claimed, by fund level; the server's fund data fills it.</summary>
+    public List<scprotocol.LvFundGetedInfo> grandFundGeted = new List<scprotocol.LvFundGetedInfo>();
+
+    public MyBossInfo GetMyBOSSInfo(int index)
+    {
+        return worldBossConfig.bosses.Find(b => b.Index == index);
+    }
+
+    /// <summary>The boss whose monster this is; 0 for a plain monster.</summary>
+    public int GetMyBossID(string orgname)
+    {
+        MyBossInfo info = worldBossConfig.bosses.Find(b => b.MonsterName == orgname);
+        return info == null ? 0 : info.Index;
+    }
+
+    /// <summary>The boss the country variable belongs to; null for none.</summary>
+    public MyBossInfo GetMyBossByScript(string script)
+    {
+        return string.IsNullOrEmpty(script) ? null : worldBossConfig.bosses.Find(b => b.SLScript == script);
+    }
+
+    public MonsterBase GetMonster(string orgname)
+    {
+        return worldBossConfig.monsters.Find(m => m.OrgName == orgname);
+    }
+
+    public ActiveInfo GetActive(int id)
+    {
+        return worldBossConfig.actives.Find(a => a.ID == id);
+    }
+
+    public int GetGrandFundGetedGemNum(int level)
+    {
+        scprotocol.LvFundGetedInfo info = grandFundGeted.Find(g => g.nLevel == level);
+        return info == null ? 0 : info.nGem;
+    }
+
+    public DevilSealed GetDevilSealedById(uint id)
+    {
+        return propertyConfig.devilSealeds.Find(d => d.Id == id);
+    }
+
+    AddtionProInfo GetAddtionPro(int type)
+    {
+        return propertyConfig.pros.Find(p => p.Type == type);
+    }
+
+    public string GetAddtionProName(int type)
+    {
+        AddtionProInfo info = GetAddtionPro(type);
+        return info == null ? string.Empty : GetString(info.NameID);
+    }
+
+    /// <summary>The value as shown: a percent property with digits decimals ("12.5%"), others as the number.</summary>
+    public string GetAddtionProValue(int type, int value, int digits = 0)
+    {
+        AddtionProInfo info = GetAddtionPro(type);
+        if (info != null && info.Percent == 1)
+            return (value / 100f).ToString("F" + digits) + "%";
+        return value.ToString();
+    }
+
+    /// <summary>"Name +value", e.g. "Attack +120" or "Crit +12.5%".</summary>
+    public string GetAddtionProFomatString(int type, int value)
+    {
+        return GetAddtionProName(type) + " +" + GetAddtionProValue(type, value, 1);
+    }
+}
