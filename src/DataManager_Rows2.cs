@@ -7,8 +7,8 @@ public partial class DataManager
     public WorldBossConfig worldBossConfig { get { if (_worldBossConfig == null) _worldBossConfig = LoadTable<WorldBossConfig>("WorldBoss") ?? new WorldBossConfig(); return _worldBossConfig; } }
     WelfareConfig _welfareConfig;
     public WelfareConfig welfareConfig { get { if (_welfareConfig == null) _welfareConfig = LoadTable<WelfareConfig>("Welfare") ?? new WelfareConfig(); return _welfareConfig; } }
-    PropertyConfig _propertyConfig;
-    public PropertyConfig propertyConfig { get { if (_propertyConfig == null) _propertyConfig = LoadTable<PropertyConfig>("Property") ?? new PropertyConfig(); return _propertyConfig; } }
+    PropertyRowsConfig _propertyRowsConfig;
+    public PropertyRowsConfig propertyRowsConfig { get { if (_propertyRowsConfig == null) _propertyRowsConfig = LoadTable<PropertyRowsConfig>("Property") ?? new PropertyRowsConfig(); return _propertyRowsConfig; } }
 
     /// <summary>Gems of the level fund the player has claimed, by fund level; the server's fund data fills it.</summary>
     public List<scprotocol.LvFundGetedInfo> grandFundGeted = new List<scprotocol.LvFundGetedInfo>();
@@ -49,32 +49,6 @@ public partial class DataManager
 
     public DevilSealed GetDevilSealedById(uint id)
     {
-        return propertyConfig.devilSealeds.Find(d => d.Id == id);
-    }
-
-    AddtionProInfo GetAddtionPro(int type)
-    {
-        return propertyConfig.pros.Find(p => p.Type == type);
-    }
-
-    public string GetAddtionProName(int type)
-    {
-        AddtionProInfo info = GetAddtionPro(type);
-        return info == null ? string.Empty : GetString(info.NameID);
-    }
-
-    /// <summary>The value as shown: a percent property with digits decimals ("12.5%"), others as the number.</summary>
-    public string GetAddtionProValue(int type, int value, int digits = 0)
-    {
-        AddtionProInfo info = GetAddtionPro(type);
-        if (info != null && info.Percent == 1)
-            return (value / 100f).ToString("F" + digits) + "%";
-        return value.ToString();
-    }
-
-    /// <summary>"Name +value", e.g. "Attack +120" or "Crit +12.5%".</summary>
-    public string GetAddtionProFomatString(int type, int value)
-    {
-        return GetAddtionProName(type) + " +" + GetAddtionProValue(type, value, 1);
+        return propertyRowsConfig.devilSealeds.Find(d => d.Id == id);
     }
 }

@@ -1,4 +1,4 @@
-/// <summary>The main player's VIP: VipRealLV is the level the server gives.</summary>
+/// <summary>The main player's VIP level as the server counts it.</summary>
 public class MyVip
 {
     public static int VipRealLV = 0;

@@ -1,13 +1,19 @@
-/// <summary>Class icons and names: text 100600 + occ * 10 + stage names class occ at class stage.</summary>
-public class Occupation
+/// <summary>
+/// The classes: a class's name at a stage of its advancement is text 100100 + class × 10 + stage;
+/// class 0 stands for every class.
+/// </summary>
+public static class Occupation
 {
-    public static string GetIcon(int occ)
-    {
-        return "Occ_" + occ;
-    }
+    const int OccNameText = 100100;
 
     public static string GetOccName(int occ, int stage)
     {
-        return UnitySingleton<DataManager>.Instance.GetString(100600 + occ * 10 + stage);
+        return UnitySingleton<DataManager>.Instance.GetString(OccNameText + occ * 10 + stage);
+    }
+
+    /// <summary>The class's icon sprite: "Occ_2".</summary>
+    public static string GetIcon(int occ)
+    {
+        return "Occ_" + occ;
     }
 }

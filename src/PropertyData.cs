@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-/// <summary>Data/Property.xml: property names, the attribute help rows, refine materials, set bonuses and the devil seal circles.</summary>
+/// <summary>Data/Property.xml: the attribute help rows, refine materials, set bonuses and the devil seal circles.</summary>
 [XmlRoot("Property")]
-public class PropertyConfig
+public class PropertyRowsConfig
 {
-    [XmlElement("Pro")]
-    public List<AddtionProInfo> pros = new List<AddtionProInfo>();
     [XmlElement("BaseProperty")]
     public List<GameBasePropertyInfo> baseProperties = new List<GameBasePropertyInfo>();
     [XmlElement("RecastUp")]
@@ -15,17 +13,6 @@ public class PropertyConfig
     public List<SuitCollectInfoList> suits = new List<SuitCollectInfoList>();
     [XmlElement("DevilSealed")]
     public List<DevilSealed> devilSealeds = new List<DevilSealed>();
-}
-
-/// <summary>A property type: its name text; Percent ones hold hundredths of a percent.</summary>
-public class AddtionProInfo
-{
-    [XmlAttribute("Type")]
-    public int Type = 0;
-    [XmlAttribute("Name")]
-    public int NameID = 0;
-    [XmlAttribute("Percent")]
-    public int Percent = 0;
 }
 
 /// <summary>An attribute help row: name, description and the fight properties (a second one for a range) whose values it shows.</summary>

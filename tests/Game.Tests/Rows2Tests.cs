@@ -86,7 +86,7 @@ public class Rows2Tests
     {
         ClientFixture.Server.Send(new MSGS2C_COUNTRY_GETVAR { szVarName = "SYKS_BOSS1", nValue = 1 });
         ClientFixture.Server.Send(new MSGS2C_COUNTRY_GETVAR { szVarName = "SYKS_BOSS2", nValue = 0 });
-        for (int i = 0; i < 100 && Item_WorldBossInfo.countryInfoList2[0] == null; i++)
+        for (int i = 0; i < 100 && (Item_WorldBossInfo.countryInfoList2[0] == null || Item_WorldBossInfo.countryInfoList2[0].szVarName != "SYKS_BOSS2"); i++)
         {
             System.Threading.Thread.Sleep(10);
             Engine.RunFrames(1);
@@ -296,7 +296,7 @@ public class Rows2Tests
         player.fightProperty[2] = 150;
         player.fightPropertyF[5] = 0.125f;
         player.fightPropertyF[6] = 0.5f;
-        List<GameBasePropertyInfo> help = Data.propertyConfig.baseProperties;
+        List<GameBasePropertyInfo> help = Data.propertyRowsConfig.baseProperties;
         Item_RoleProHelp range = Row<Item_RoleProHelp>(), percent = Row<Item_RoleProHelp>(), scaled = Row<Item_RoleProHelp>();
         range.SetData(help[0]);
         percent.SetData(help[1]);
@@ -308,8 +308,8 @@ public class Rows2Tests
 
         player.GetPackage(PackageTYPE.P_Bag).Add(new Goods { ID = 501, GoodIndex = 10002, Amount = 4 });
         Item_RefineUpGood pick = Row<Item_RefineUpGood>(), keep = Row<Item_RefineUpGood>();
-        pick.SetData(Data.propertyConfig.recastUps[0]);
-        keep.SetData(Data.propertyConfig.recastUps[1]);
+        pick.SetData(Data.propertyRowsConfig.recastUps[0]);
+        keep.SetData(Data.propertyRowsConfig.recastUps[1]);
         Assert.Equal("4", L(pick, "LabNum"));
         Assert.Equal("Raises the refine level.", L(pick, "LabTip"));
         UIRefine.SelectUpType = 0;
@@ -325,13 +325,13 @@ public class Rows2Tests
         Assert.Equal("7", L(T(bag, "Item_swGoods2/Item_Goods"), "Lab_N"));
         Assert.False(T(bag, "Item_swGoods3/Item_Goods/SprIcon").GetComponent<UISprite>().enabled);
 
-        List<SuitCollectInfoList> suits = Data.propertyConfig.suits;
+        List<SuitCollectInfoList> suits = Data.propertyRowsConfig.suits;
         Item_SuitPro two = Row<Item_SuitPro>(), four = Row<Item_SuitPro>();
         two.SetData(suits[0], 1);
         four.SetData(suits[1], 4);
         Assert.Equal("2-piece set", L(two, "Label_Num"));
         Assert.Equal(Color.grey, T(two, "Label_Pro").GetComponent<UILabel>().color);
-        Assert.Equal("Attack +300\nCrit +" + (2.5f).ToString("F1") + "%", L(four, "Label_Pro"));
+        Assert.Equal("Attack +300\nCrit Rate +" + (2.5f).ToString("F1") + "%", L(four, "Label_Pro"));
         Assert.Equal(Color.green, T(four, "Label_Pro").GetComponent<UILabel>().color);
 
         Item_UpgradeAdd add = Row<Item_UpgradeAdd>(), plain = Row<Item_UpgradeAdd>();
