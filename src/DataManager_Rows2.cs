@@ -8,7 +8,7 @@ public partial class DataManager
     WelfareConfig _welfareConfig;
     public WelfareConfig welfareConfig { get { if (_welfareConfig == null) _welfareConfig = LoadTable<WelfareConfig>("Welfare") ?? new WelfareConfig(); return _welfareConfig; } }
     PropertyRowsConfig _propertyRowsConfig;
-    public PropertyRowsConfig propertyRowsConfig { get { if (_propertyRowsConfig == null) _propertyRowsConfig = LoadTable<PropertyRowsConfig>("Property") ?? new PropertyRowsConfig(); return _propertyRowsConfig; } }
+    public PropertyRowsConfig propertyRowsConfig { get { if (_propertyRowsConfig == null) _propertyRowsConfig = LoadTable<PropertyRowsConfig>("PropertyRows") ?? new PropertyRowsConfig(); return _propertyRowsConfig; } }
 
     /// <summary>Gems of the level fund the player has claimed, by fund level; the server's fund data fills it.</summary>
     public List<scprotocol.LvFundGetedInfo> grandFundGeted = new List<scprotocol.LvFundGetedInfo>();

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-/// <summary>Data/Property.xml: the attribute help rows, refine materials, set bonuses and the devil seal circles.</summary>
-[XmlRoot("Property")]
+/// <summary>Data/PropertyRows.xml: the attribute help rows, refine materials, set bonuses and the devil seal circles.</summary>
+[XmlRoot("PropertyRows")]
 public class PropertyRowsConfig
 {
     [XmlElement("BaseProperty")]
