@@ -46,6 +46,7 @@ public class Item_Good : MonoBehaviour
     /// <summary>Shows a table row; num above 1 is shown as the count. A null row shows the slot empty.</summary>
     public void SetData(GoodsData gd, long num = 0, bool bBind = false)
     {
+        gameObject.SetActive(true);
         ShowEmpty(null);
         if (gd == null)
             return;

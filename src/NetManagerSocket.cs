@@ -34,6 +34,7 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         AddHandler(typeof(MSGS2C_PRE_CUMUINFO), OnCumuInfo);
         AddHandler(typeof(MSGS2C_INVITECODE_INFO), OnInviteInfo);
         AddHandler(typeof(MSGS2C_INVITECODE_BINDRESULT), OnInviteBindResult);
+        AddHandler(typeof(MSGS2C_COUNTRY_GETVAR), OnCountryGetVar);
     }
 
     void AddHandler(System.Type msgType, OnMessageEventHandler handler)

@@ -10,4 +10,10 @@ public static class Occupation
     {
         return UnitySingleton<DataManager>.Instance.GetString(OccNameText + occ * 10 + stage);
     }
+
+    /// <summary>The class's icon sprite: "Occ_2".</summary>
+    public static string GetIcon(int occ)
+    {
+        return "Occ_" + occ;
+    }
 }

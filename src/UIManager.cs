@@ -29,6 +29,7 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UIGoodsTipMoling, "UIGoodsTipMoling" },
         { UI_ID_NAME.UIGoodsTipMoYing, "UIGoodsTipMoYing" },
         { UI_ID_NAME.UIShenShou, "UIShenShou" },
+        { UI_ID_NAME.UIReName, "UIReName" },
     };
 
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
