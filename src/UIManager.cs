@@ -15,6 +15,9 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UITips, "UITips" },
         { UI_ID_NAME.UIMessageTip, "UIMessageTip" },
         { UI_ID_NAME.UITipNeedGoods, "UITipNeedGoods" },
+        { UI_ID_NAME.UICharmValue, "UICharmValue" },
+        { UI_ID_NAME.UITuJian, "UITuJian" },
+        { UI_ID_NAME.UISkill, "UIYsSkill" },
     };
 
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
