@@ -24,6 +24,26 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     /// </summary>
     void RegisterHandlers()
     {
+        AddHandler(typeof(MSGS2C_INVITECODE_REWARDLIST), OnInviteShowListMsg);
+        AddHandler(typeof(MSGS2C_INVITECODE_ADDREWARD), OnInviteAddRewardMsg);
+        AddHandler(typeof(MSGS2C_INVITECODE_GETREWARDRESULT), OnInviteGetRetrueMsg);
+        AddHandler(typeof(MSGS2C_HIDEUI), OnHideUIMsg);
+        AddHandler(typeof(MSGS2C_MSERVERANSWER), OnKFQYMSG);
+        AddHandler(typeof(MSGS2C_SEAL), OnSealMSG);
+        AddHandler(typeof(MSGS2C_CHARM), OnCharmValueMSG);
+        AddHandler(typeof(MSGS2C_POKEDEX), OnTuJianMSG);
+        AddHandler(typeof(MSGS2C_ELESKILL), OnYsSkillMSG);
+        AddHandler(typeof(MSGS2C_MOYIN), OnMoYinMSG);
+        AddHandler(typeof(MSGS2C_LEADERWAR_HURTINFO), OnLeaderWarHurtInfo);
+        AddHandler(typeof(MSGS2C_MC_AQUEST_LIST), OnRevelryList);
+        AddHandler(typeof(MSGS2C_MC_AQUEST_GETREWARD), OnRevelryGetReward);
+        AddHandler(typeof(MSGS2C_MC_FFZ_COUNT), OnRolloverCount);
+        AddHandler(typeof(MSGS2C_MC_FFZ_RECEIVE), OnRolloverReceive);
+        AddHandler(typeof(MSGS2C_MC__FFZ_GOODS_SHOW), OnRolloverGoods);
+        AddHandler(typeof(MSGS2C_MC__FFZ_CUMU_REWARD), OnRolloverReward);
+        AddHandler(typeof(MSGS2C_PRE_CUMUINFO), OnCumuInfo);
+        AddHandler(typeof(MSGS2C_INVITECODE_INFO), OnInviteInfo);
+        AddHandler(typeof(MSGS2C_INVITECODE_BINDRESULT), OnInviteBindResult);
     }
 
     void AddHandler(System.Type msgType, OnMessageEventHandler handler)
