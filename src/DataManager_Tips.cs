@@ -29,7 +29,7 @@ public partial class DataManager
     public string GetAddtionProFomatString(int type, int value)
     {
         PropertyInfo info = GetPropertyInfo(type);
-        return info == null ? value.ToString() : string.Format(GetString(info.TextID), value);
+        return info == null ? GetAddtionProName(type) + " +" + GetAddtionProValue(type, value, 1) : string.Format(GetString(info.TextID), value);
     }
 
     /// <summary>What the property adds to an item's score; 0 for a type the table lacks.</summary>

@@ -28,6 +28,7 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UIGoodsTipFuShi, "UIGoodsTipFuShi" },
         { UI_ID_NAME.UIGoodsTipMoling, "UIGoodsTipMoling" },
         { UI_ID_NAME.UIGoodsTipMoYing, "UIGoodsTipMoYing" },
+        { UI_ID_NAME.UIShenShou, "UIShenShou" },
         { UI_ID_NAME.UICharmValue, "UICharmValue" },
         { UI_ID_NAME.UITuJian, "UITuJian" },
         { UI_ID_NAME.UISkill, "UIYsSkill" },
