@@ -24,6 +24,16 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     /// </summary>
     void RegisterHandlers()
     {
+        AddHandler(typeof(MSGS2C_INVITECODE_REWARDLIST), OnInviteShowListMsg);
+        AddHandler(typeof(MSGS2C_INVITECODE_ADDREWARD), OnInviteAddRewardMsg);
+        AddHandler(typeof(MSGS2C_INVITECODE_GETREWARDRESULT), OnInviteGetRetrueMsg);
+        AddHandler(typeof(MSGS2C_HIDEUI), OnHideUIMsg);
+        AddHandler(typeof(MSGS2C_MSERVERANSWER), OnKFQYMSG);
+        AddHandler(typeof(MSGS2C_SEAL), OnSealMSG);
+        AddHandler(typeof(MSGS2C_CHARM), OnCharmValueMSG);
+        AddHandler(typeof(MSGS2C_POKEDEX), OnTuJianMSG);
+        AddHandler(typeof(MSGS2C_ELESKILL), OnYsSkillMSG);
+        AddHandler(typeof(MSGS2C_MOYIN), OnMoYinMSG);
         AddHandler(typeof(MSGS2C_LEADERWAR_HURTINFO), OnLeaderWarHurtInfo);
         AddHandler(typeof(MSGS2C_MC_AQUEST_LIST), OnRevelryList);
         AddHandler(typeof(MSGS2C_MC_AQUEST_GETREWARD), OnRevelryGetReward);

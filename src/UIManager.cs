@@ -30,6 +30,11 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
         { UI_ID_NAME.UIGoodsTipMoYing, "UIGoodsTipMoYing" },
         { UI_ID_NAME.UIShenShou, "UIShenShou" },
         { UI_ID_NAME.UIReName, "UIReName" },
+        { UI_ID_NAME.UICharmValue, "UICharmValue" },
+        { UI_ID_NAME.UITuJian, "UITuJian" },
+        { UI_ID_NAME.UISkill, "UIYsSkill" },
+        { UI_ID_NAME.UIWelfare, "UIWelfare" },
+        { UI_ID_NAME.UIYinji, "UIYinji" },
     };
 
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
