@@ -127,6 +127,8 @@ public class BaseData
 					//腾讯广点通
 					SDKManager.gm_cid = _temp.TT_cid;
 					SDKManager.uwid = _temp.TT_uwid;
+					TTSDK.AccountURL = _temp.AccountURL;
+					NetManager.GameServer = _temp.GameServer;
 
                     _temp = null;
                     return;

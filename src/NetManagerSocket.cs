@@ -12,6 +12,9 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
     Dictionary<int, OnMessageEventHandler> handlers = new Dictionary<int, OnMessageEventHandler>();
     GameNet gameNet;
 
+    /// <summary>The game server, "host:port", from the base config (BaseData).</summary>
+    public static string GameServer = string.Empty;
+
     protected override void Awake()
     {
         base.Awake();
@@ -54,15 +57,13 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
 
     void Start()
     {
-        XMLBaseConfig config = MyXML.LoadXml<XMLBaseConfig>(Application.streamingAssetsPath + "/BaseConfig.unity3d", true);
-        XMLBaseInfo info = config != null ? config.GetCurrent() : null;
-        if (info == null || string.IsNullOrEmpty(info.GameServer))
+        if (string.IsNullOrEmpty(GameServer))
         {
             if (LOG.LogError)
                 Debug.LogError("NetManager: no game server in the base config");
             return;
         }
-        string[] address = info.GameServer.Split(':');
+        string[] address = GameServer.Split(':');
         gameNet.Connect(address[0], int.Parse(address[1]));
     }
 

@@ -10,21 +10,8 @@ public class TTSDK
     public static string uaid { get { return SDKManager.channelID; } }
     public static string uwid { get { return SDKManager.uwid; } }
 
-    static string accountURL;
-    public static string AccountURL
-    {
-        get
-        {
-            if (accountURL == null)
-            {
-                XMLBaseConfig config = MyXML.LoadXml<XMLBaseConfig>(Application.streamingAssetsPath + "/BaseConfig.unity3d", true);
-                XMLBaseInfo info = config != null ? config.GetCurrent() : null;
-                accountURL = info != null ? info.AccountURL : string.Empty;
-            }
-            return accountURL;
-        }
-        set { accountURL = value; }
-    }
+    /// <summary>From the base config (BaseData).</summary>
+    public static string AccountURL = string.Empty;
 
     /// <summary>Asks the API to text a code to the phone (type 2: password reset); on success the
     /// reset screen starts its countdown.</summary>

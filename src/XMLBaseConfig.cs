@@ -17,19 +17,6 @@ public class XMLBaseConfig
     public string BackYuMing = string.Empty;
     [XmlElement("Base")]
     public List<XMLBaseInfo> baseList = new List<XMLBaseInfo>();
-
-    /// <summary>
-    /// The entry the file's ConfigID picks, or null.
-    /// </summary>
-    public XMLBaseInfo GetCurrent()
-    {
-        for (int i = 0; i < baseList.Count; i++)
-        {
-            if (baseList[i].ConfigID == ConfigID)
-                return baseList[i];
-        }
-        return null;
-    }
 }
 
 public class XMLBaseInfo

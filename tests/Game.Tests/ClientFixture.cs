@@ -35,21 +35,34 @@ public class ClientFixture
         }
     }
 
-    /// <summary>Runs frames until the stand-in has printed a message of that name, and returns it.</summary>
-    public static string WaitSent(string name)
+    /// <summary>Runs frames in real time until cond holds (the sockets and the web stand-in answer on
+    /// their own threads); false when ms pass first.</summary>
+    public static bool Until(Func<bool> cond, int ms = 3000)
     {
-        string found = null;
-        Engine.RunUntil(() =>
+        DateTime end = DateTime.Now.AddMilliseconds(ms);
+        while (!cond())
         {
-            System.Threading.Thread.Sleep(10);
-            string line;
+            if (DateTime.Now > end)
+                return false;
+            Engine.RunFrames(1);
+            System.Threading.Thread.Sleep(2);
+        }
+        return true;
+    }
+
+    /// <summary>Runs frames until the stand-in has printed a message of that name, and returns it.</summary>
+    public static string WaitSent(string name, int ms = 3000)
+    {
+        string found = null, line;
+        Until(() =>
+        {
             while (found == null && Server.Received.TryDequeue(out line))
             {
                 if (line.StartsWith(name + " "))
                     found = line;
             }
             return found != null;
-        }, 300);
+        }, ms);
         return found;
     }
 

@@ -15,14 +15,8 @@ public class NetTests
         int mark = ClientFixture.Mark;
         ClientFixture.Server.Send(msg);
         // The frame comes in on the socket thread: give it real time between frames.
-        Assert.True(Engine.RunUntil(() => ClientFixture.Logged(mark, "NetManager: received ") || Sleep(), 200));
+        Assert.True(ClientFixture.Until(() => ClientFixture.Logged(mark, "NetManager: received ")));
         return mark;
-    }
-
-    static bool Sleep()
-    {
-        System.Threading.Thread.Sleep(5);
-        return false;
     }
 
     [Fact]

@@ -31,13 +31,6 @@ public class RechargeTests
         for (int i = 0; i < 10; i++) { System.Threading.Thread.Sleep(10); Engine.RunFrames(2); }
     }
 
-    /// <summary>What the stand-in printed for that message; its socket thread may still be reading.</summary>
-    static string Sent(string name)
-    {
-        string line = null;
-        for (int i = 0; i < 50 && line == null; i++) { line = ClientFixture.WaitSent(name); if (line == null) System.Threading.Thread.Sleep(10); }
-        return line;
-    }
     static void Click(string tab) { Win.GetComponent<UIRechargeActive>()._OnClick(tab); }
 
     static AccumulateInfo Tier(int id, uint need, int flag = 0)
@@ -54,7 +47,7 @@ public class RechargeTests
         Send(new MSGS2C_PRE_CUMUINFO { nType = 1, nCurValue = 600, data = new[] { Tier(1, 500), Tier(2, 1000) } });
         Send(new MSGS2C_PRE_CUMUINFO { nType = 0, nCurValue = 100, data = new[] { Tier(3, 500) } });
         UI.Open(UI_ID_NAME.UIRechargeSystem);
-        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":1}", Sent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
+        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":1}", ClientFixture.WaitSent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
         Assert.True(Active("Toggles/Toggle_DayRecharge") && Active("Toggles/Toggle_TRecharge"));
         Assert.False(Active("Toggles/Toggle_DayCost") || Active("Toggles/Toggle_Revelry") || Active("Toggles/Toggle_FFZ"));
         Assert.Equal(new Vector3(0, -90, 0), Win.FindChild("Toggles/Toggle_TRecharge").localPosition);
@@ -63,11 +56,11 @@ public class RechargeTests
         Assert.Equal("Recharged: [96ff00]600/500[-]", Find<UILabel>("UIRecAcitves/Grid/Item_CR0/LabRechargeInfo").text);
         Assert.False(Active("UIRecAcitves/Grid/Item_CR1/Btn_GetReward"));
         Click("Toggle_TRecharge");
-        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":0}", Sent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
+        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":0}", ClientFixture.WaitSent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
         Assert.False(Active("UIRecAcitves/Grid/Item_CR1"));
         UI.CloseWindowByID(UI_ID_NAME.UIRechargeSystem);
         new GoWayInfo { UIID = UI_ID_NAME.UIRechargeSystem, SpecialType = (SpecialGoWay)(int)UIRecAcitve_Type.CumulativeRecharge }.GoWay();
-        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":0}", Sent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
+        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":0}", ClientFixture.WaitSent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
         Assert.Equal(Win.FindChild("Toggles/Toggle_TRecharge"), Win.FindChild("Toggles/Toggle_TRecharge/sprCheck").parent);
     }
 
@@ -96,14 +89,14 @@ public class RechargeTests
         Assert.Equal("1/3", Find<UILabel>("UIRevelry/ScrollView/Item_Active1/Lab_Count").text);
         Assert.Equal("+5 points each", Find<UILabel>("UIRevelry/ScrollView/Item_Active1/Lab_State").text);
         Find<Item_Award>("UIRevelry/Panel/Item_Award1")._SendGetMsg();
-        Assert.Equal("MSGC2S_MC_AQUEST_GETREWARD {\"nTargetPoint\":30}", Sent("MSGC2S_MC_AQUEST_GETREWARD"));
+        Assert.Equal("MSGC2S_MC_AQUEST_GETREWARD {\"nTargetPoint\":30}", ClientFixture.WaitSent("MSGC2S_MC_AQUEST_GETREWARD"));
         Send(new MSGS2C_MC_AQUEST_GETREWARD { nTargetPoint = 30 });
         Assert.True(Active("UIRevelry/Panel/Item_Award1/IsGet"));
         Assert.False(Active("UIRevelry/Panel/Item_Award1/Btn_GetReward"));
         Assert.False(Active("Toggles/Toggle_Revelry/sprRedTip"));
         Find<Item_ActiveRev>("UIRevelry/ScrollView/Item_Active1")._GoWay();
         Engine.RunFrames(5);
-        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":1}", Sent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
+        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":1}", ClientFixture.WaitSent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
     }
 
     [Fact]
@@ -115,7 +108,7 @@ public class RechargeTests
         UI.Open(UI_ID_NAME.UIRechargeSystem);
         Assert.False(Active("Toggles/Toggle_Revelry"));
         Assert.False(UIRevelry.HaveRevelryActive);
-        Assert.Equal("MSGC2S_PRE_QUESTCUMUCOSTINFO {\"nType\":1}", Sent("MSGC2S_PRE_QUESTCUMUCOSTINFO"));
+        Assert.Equal("MSGC2S_PRE_QUESTCUMUCOSTINFO {\"nType\":1}", ClientFixture.WaitSent("MSGC2S_PRE_QUESTCUMUCOSTINFO"));
         Assert.False(Active("Toggles/Toggle_DayCost/sprRedTip"));
     }
 
@@ -185,7 +178,7 @@ public class RechargeTests
         row.SetNewRecharNum(500);
         Assert.True(row.transform.FindChild("Btn_GetReward").gameObject.activeSelf);
         row.SendGetMsg();
-        Assert.Equal("MSGC2S_CFG_GETCUMURECHARGEREWARD {\"nID\":7}", Sent("MSGC2S_CFG_GETCUMURECHARGEREWARD"));
+        Assert.Equal("MSGC2S_CFG_GETCUMURECHARGEREWARD {\"nID\":7}", ClientFixture.WaitSent("MSGC2S_CFG_GETCUMURECHARGEREWARD"));
         row.MakeGet(8);
         Assert.True(row.transform.FindChild("Btn_GetReward").gameObject.activeSelf);
         row.MakeGet(7);
@@ -196,7 +189,7 @@ public class RechargeTests
         Assert.Equal("680", single.transform.FindChild("labLimit").GetComponent<UILabel>().text);
         Assert.True(single.transform.FindChild("Btn_GetReward").gameObject.activeSelf);
         single._SendMsg();
-        Assert.Equal("MSGC2S_MC_RECHARGEGIVE_GETREWARD {\"gem\":680}", Sent("MSGC2S_MC_RECHARGEGIVE_GETREWARD"));
+        Assert.Equal("MSGC2S_MC_RECHARGEGIVE_GETREWARD {\"gem\":680}", ClientFixture.WaitSent("MSGC2S_MC_RECHARGEGIVE_GETREWARD"));
         single.showBtn(0);
         Assert.True(single.transform.FindChild("Btn_Recharge").gameObject.activeSelf);
         UnityEngine.Object.Destroy(row.gameObject);
@@ -227,14 +220,14 @@ public class RechargeTests
         Assert.True(ClientFixture.Logged(mark, "[Tip] Please enter an invitation code"));
         t.FindChild("Other_Code/Input/Lab_Input").GetComponent<UILabel>().text = "XYZ";
         tab._SendMsg();
-        Assert.Equal("MSGC2S_INVITECODE_BIND {\"invitecode\":\"XYZ\"}", Sent("MSGC2S_INVITECODE_BIND"));
+        Assert.Equal("MSGC2S_INVITECODE_BIND {\"invitecode\":\"XYZ\"}", ClientFixture.WaitSent("MSGC2S_INVITECODE_BIND"));
         Send(new MSGS2C_INVITECODE_BINDRESULT { szBindInviteCode = "XYZ" });
         Assert.Equal("XYZ", t.FindChild("Other_Code/My_Friend").GetComponent<UILabel>().text);
         Assert.False(t.FindChild("Other_Code/Input").gameObject.activeSelf);
         Assert.Equal("Bound", t.FindChild("Btn_Use/Lab").GetComponent<UILabel>().text);
 
         tiers[0].Onclick_();
-        Assert.Equal("MSGC2S_INVITECODE_GETREWARD {\"seqid\":1}", Sent("MSGC2S_INVITECODE_GETREWARD"));
+        Assert.Equal("MSGC2S_INVITECODE_GETREWARD {\"seqid\":1}", ClientFixture.WaitSent("MSGC2S_INVITECODE_GETREWARD"));
         tiers[2].Onclick_();
         Assert.True(ClientFixture.Logged(mark, "[Tip] Not enough friends invited yet"));
         tab.CopyText();

@@ -40,15 +40,7 @@ public class Rows1Tests : IDisposable
     {
         ClientFixture.ClearSent();
         act();
-        // The stand-in prints on its own thread: wait in real time too.
-        string line = null;
-        for (int i = 0; i < 100 && line == null; i++)
-        {
-            line = ClientFixture.WaitSent(name);
-            if (line == null)
-                System.Threading.Thread.Sleep(10);
-        }
-        return line;
+        return ClientFixture.WaitSent(name);
     }
 
     static bool Tipped(Action act, string text)

@@ -17,17 +17,6 @@ public class Rows2Tests
     {
         o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
     }
-    /// <summary>WaitSent, given wall-clock time for the frame to cross the socket.</summary>
-    static string Sent(string name)
-    {
-        string line = null;
-        for (int i = 0; i < 100 && line == null; i++)
-        {
-            System.Threading.Thread.Sleep(10);
-            line = ClientFixture.WaitSent(name);
-        }
-        return line;
-    }
     static void SetServerTime(int hour, int minute)
     {
         Global.ServerTime = (ulong)new DateTimeOffset(2026, 12, 15, hour, minute, 0, TimeSpan.Zero).ToUnixTimeMilliseconds();
@@ -86,11 +75,7 @@ public class Rows2Tests
     {
         ClientFixture.Server.Send(new MSGS2C_COUNTRY_GETVAR { szVarName = "SYKS_BOSS1", nValue = 1 });
         ClientFixture.Server.Send(new MSGS2C_COUNTRY_GETVAR { szVarName = "SYKS_BOSS2", nValue = 0 });
-        for (int i = 0; i < 100 && (Item_WorldBossInfo.countryInfoList2[0] == null || Item_WorldBossInfo.countryInfoList2[0].szVarName != "SYKS_BOSS2"); i++)
-        {
-            System.Threading.Thread.Sleep(10);
-            Engine.RunFrames(1);
-        }
+        ClientFixture.Until(() => Item_WorldBossInfo.countryInfoList2[0] != null && Item_WorldBossInfo.countryInfoList2[0].szVarName == "SYKS_BOSS2");
         Assert.Equal("SYKS_BOSS1", Item_WorldBossInfo.countryInfoList1[0].szVarName);
         Item_WorldBossInfo up = Row<Item_WorldBossInfo>(), down = Row<Item_WorldBossInfo>(), ran = Row<Item_WorldBossInfo>();
         up.SetData(Data.GetMyBOSSInfo(104), 0);
@@ -175,7 +160,7 @@ public class Rows2Tests
         Assert.True(On(lv50, "btn_NoBuy") && !On(lv50, "btn_Get"));
         ClientFixture.ClearSent();
         lv30.TrySendGetMsg();
-        Assert.Contains("\"nLevel\":30", Sent("MSGC2S_MISC_REWARDLVFUND"));
+        Assert.Contains("\"nLevel\":30", ClientFixture.WaitSent("MSGC2S_MISC_REWARDLVFUND"));
     }
 
     [Fact]
@@ -276,7 +261,7 @@ public class Rows2Tests
         // The message box's OK on the delete question sends the delete.
         ClientFixture.ClearSent();
         Call(slot, "OnMessageEvent", MessageDisposType.LoginDelPlayer, false, EBtnType.OK);
-        Assert.Contains("\"charid\":77", Sent("stLabelDeleteCharSelectUserCmd"));
+        Assert.Contains("\"charid\":77", ClientFixture.WaitSent("stLabelDeleteCharSelectUserCmd"));
 
         List<CreateRS> skills = Data.welfareConfig.createSkills;
         Item_CRSk up = Row<Item_CRSk>(), lower = Row<Item_CRSk>();

@@ -10,25 +10,6 @@ public class WinTests
     static string Text(Component c, string path) { return c.transform.FindChild(path).GetComponent<UILabel>().text; }
     static bool Active(Component c, string path) { return c.transform.FindChild(path).gameObject.activeSelf; }
 
-    /// <summary>Runs frames in real time (the sockets and the web stand-in answer on their own threads).</summary>
-    static bool Until(System.Func<bool> cond, int ms = 3000)
-    {
-        System.DateTime end = System.DateTime.Now.AddMilliseconds(ms);
-        while (!cond())
-        {
-            if (System.DateTime.Now > end) return false;
-            Engine.RunFrames(1);
-            System.Threading.Thread.Sleep(2);
-        }
-        return true;
-    }
-
-    static string Sent(string name, int ms = 3000)
-    {
-        string found = null, line;
-        Until(() => { while (found == null && ClientFixture.Server.Received.TryDequeue(out line)) if (line.StartsWith(name + " ")) found = line; return found != null; }, ms);
-        return found;
-    }
 
     static LeaderWarHurtData Row(uint id, ulong dmg) { return new LeaderWarHurtData { roleid = id, damageoutput_value = dmg }; }
 
@@ -39,7 +20,7 @@ public class WinTests
         UnitySingleton<PlayerManager>.Instance.MainPlayerID = 502;
         UIBossHurt hud = UI.Open(UI_ID_NAME.UIBossHurt) as UIBossHurt;
         ClientFixture.Server.Send(new MSGS2C_LEADERWAR_HURTINFO { data = new[] { Row(501, 1000), Row(502, 250) }, self_damageoutput_value = 250 });
-        Until(() => Text(hud, "Item_BossHurt1/Label_Hurt") == "1000");
+        ClientFixture.Until(() => Text(hud, "Item_BossHurt1/Label_Hurt") == "1000");
         Assert.Equal("Aria", Text(hud, "Item_BossHurt1/Label_Name"));
         Assert.Equal(0.25f, hud.transform.FindChild("Item_BossHurt2/SprHurt").GetComponent<UISprite>().fillAmount);
         Assert.Equal(Color.yellow, hud.transform.FindChild("Item_BossHurt2/Label_Name").GetComponent<UILabel>().color);
@@ -49,7 +30,7 @@ public class WinTests
         Assert.Equal(0.25f, hud.transform.FindChild("Item_My/SprHurt").GetComponent<UISprite>().fillAmount);
 
         ClientFixture.Server.Send(new MSGS2C_LEADERWAR_HURTINFO());
-        Until(() => Text(hud, "Item_BossHurt1/Label_Hurt") == "");
+        ClientFixture.Until(() => Text(hud, "Item_BossHurt1/Label_Hurt") == "");
         Assert.Equal("0", Text(hud, "Item_My/Label_Hurt"));
         Assert.Equal(0f, hud.transform.FindChild("Item_My/SprHurt").GetComponent<UISprite>().fillAmount);
 
@@ -94,8 +75,8 @@ public class WinTests
         int mark = ClientFixture.Mark;
         win.SendCX();
         Assert.True(ClientFixture.Logged(mark, "[Tip] Please wait a moment"));
-        Assert.Equal("MSGC2S_MISC_CHUANSONG {\"type\":9301}", Sent("MSGC2S_MISC_CHUANSONG", 300));
-        Assert.Null(Sent("MSGC2S_MISC_CHUANSONG", 100));
+        Assert.Equal("MSGC2S_MISC_CHUANSONG {\"type\":9301}", ClientFixture.WaitSent("MSGC2S_MISC_CHUANSONG", 300));
+        Assert.Null(ClientFixture.WaitSent("MSGC2S_MISC_CHUANSONG", 100));
 
         markers[1].OnClick();
         Engine.RunFrames(150);
@@ -104,7 +85,7 @@ public class WinTests
         mark = ClientFixture.Mark;
         win.SendCX();
         Assert.True(ClientFixture.Logged(mark, "[Tip] Your level is too low"));
-        Assert.Null(Sent("MSGC2S_MISC_CHUANSONG", 300));
+        Assert.Null(ClientFixture.WaitSent("MSGC2S_MISC_CHUANSONG", 300));
         UI.CloseWindowByID(UI_ID_NAME.UIActiveUnchar, true);
     }
 
@@ -134,7 +115,7 @@ public class WinTests
         Assert.True(ClientFixture.Logged(mark, "[NeedGoods] Not enough [FFFFFF]Gold[-]"));
         Me.pMoney = 200;
         win.SendBackMsg();
-        Assert.Equal("MSGC2S_RETRIEVE_GETREWARD {\"seqid\":77,\"type\":1,\"count\":2}", Sent("MSGC2S_RETRIEVE_GETREWARD", 300));
+        Assert.Equal("MSGC2S_RETRIEVE_GETREWARD {\"seqid\":77,\"type\":1,\"count\":2}", ClientFixture.WaitSent("MSGC2S_RETRIEVE_GETREWARD", 300));
 
         Me.pGem = 100;
         UISendBackSlider.ShowBackInfo("Arena", 1, 3, 2, 10, 100, 25, 77);
@@ -148,10 +129,10 @@ public class WinTests
         Assert.True(Active(box, "btnCancel"));
         box.OnClickCheck();
         box.OnClickOK();
-        Assert.Equal("MSGC2S_RETRIEVE_GETREWARD {\"seqid\":77,\"type\":2,\"count\":5}", Sent("MSGC2S_RETRIEVE_GETREWARD", 300));
+        Assert.Equal("MSGC2S_RETRIEVE_GETREWARD {\"seqid\":77,\"type\":2,\"count\":5}", ClientFixture.WaitSent("MSGC2S_RETRIEVE_GETREWARD", 300));
         mark = ClientFixture.Mark;
         win.SendBackMsg();
-        Assert.NotNull(Sent("MSGC2S_RETRIEVE_GETREWARD", 300));
+        Assert.NotNull(ClientFixture.WaitSent("MSGC2S_RETRIEVE_GETREWARD", 300));
         Assert.False(ClientFixture.Logged(mark, "[Message]"));
 
         UISendBackSlider.ShowBackInfo("Arena", 0, 0, 0, 10, 100, 25, 77);
@@ -169,7 +150,7 @@ public class WinTests
         ClientFixture.ClearSent();
         win.SendBackMsg();
         (UI.GetWindow(UI_ID_NAME.UIMyMessageTip) as UIMyMessageTip).OnClickCancel();
-        Assert.Null(Sent("MSGC2S_RETRIEVE_GETREWARD", 300));
+        Assert.Null(ClientFixture.WaitSent("MSGC2S_RETRIEVE_GETREWARD", 300));
         Assert.Equal(0, LocalSetting.GetOnlineSetting("bSendBackSlider"));
     }
 
@@ -217,7 +198,7 @@ public class WinTests
         win._OnClick("ItemC3");
         ClientFixture.ClearSent();
         win.TryToAppoint();
-        Assert.Equal("MSGC2S_FAMILY_APPOINJOB {\"roleid\":801,\"jobid\":2}", Sent("MSGC2S_FAMILY_APPOINJOB"));
+        Assert.Equal("MSGC2S_FAMILY_APPOINJOB {\"roleid\":801,\"jobid\":2}", ClientFixture.WaitSent("MSGC2S_FAMILY_APPOINJOB"));
     }
 
     [Fact]
@@ -262,7 +243,7 @@ public class WinTests
             int mark = ClientFixture.Mark;
             UILoading loading = new GameObject("UILoading").AddComponent<UILoading>();
             Assert.False(Active(loading, "Loading"));
-            Until(() => ClientFixture.Logged(mark, "UIArenaLoading: Show"));
+            ClientFixture.Until(() => ClientFixture.Logged(mark, "UIArenaLoading: Show"));
             Assert.True(ClientFixture.Logged(mark, "UIArenaLoading: Show"));
             Object.Destroy(loading.gameObject);
         }
@@ -304,7 +285,7 @@ public class WinTests
         Assert.True(stub.Received.IsEmpty);
         UITTLoginCtrl.findPWSuccess = false;
         win.SendFindKey();
-        Assert.True(Until(() => UITTLoginCtrl.findPWSuccess));
+        Assert.True(ClientFixture.Until(() => UITTLoginCtrl.findPWSuccess));
         string line;
         Assert.True(stub.Received.TryDequeue(out line));
         Assert.True(stub.Received.IsEmpty);
@@ -319,7 +300,7 @@ public class WinTests
         UITTLoginCtrl.findPWSuccess = false;
         int mark = ClientFixture.Mark;
         win.SendFindKey();
-        Assert.True(Until(() => ClientFixture.Logged(mark, "[Message] The account does not exist.")));
+        Assert.True(ClientFixture.Until(() => ClientFixture.Logged(mark, "[Message] The account does not exist.")));
         Assert.False(UITTLoginCtrl.findPWSuccess);
         stub.Stop();
         Object.Destroy(win.gameObject);
@@ -331,7 +312,7 @@ public class WinTests
         UITTFindPW win = FindPW(null, "hero", "13800138000", "4321", "secret1");
         int mark = ClientFixture.Mark;
         win.SendFindKey();
-        Assert.True(Until(() => ClientFixture.Logged(mark, "[Message] Cannot reach the account server.")));
+        Assert.True(ClientFixture.Until(() => ClientFixture.Logged(mark, "[Message] Cannot reach the account server.")));
         Object.Destroy(win.gameObject);
     }
 
@@ -343,12 +324,12 @@ public class WinTests
         UILabel btn = win.transform.FindChild("btnGetCode/LabTip").GetComponent<UILabel>();
         Assert.Equal("Get code", btn.text);
         win.SendGetCode();
-        Assert.True(Until(() => btn.text == "59s"));
+        Assert.True(ClientFixture.Until(() => btn.text == "59s"));
         string line;
         Assert.True(stub.Received.TryDequeue(out line));
         Assert.StartsWith("/api/user.php?act=5 name=hero&phone=13800138000&type=2", line);
         win.SendGetCode();
-        Until(() => false, 200);
+        ClientFixture.Until(() => false, 200);
         Assert.True(stub.Received.IsEmpty);
         stub.Stop();
         Object.Destroy(win.gameObject);
