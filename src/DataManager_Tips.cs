@@ -6,38 +6,10 @@ using System.Collections.Generic;
 /// <summary>The tables the goods tips read, loaded on first use.</summary>
 public partial class DataManager
 {
-    Dictionary<int, PropertyInfo> propertyTable;
     FashionConfig _fashionConfig;
     MoYinSuitConfig _moYinSuitConfig;
     MolingConfig _molingConfig;
     YsSkillRuneUpGradeConfig _ysRuneUpConfig;
-
-    PropertyInfo GetPropertyInfo(int type)
-    {
-        if (propertyTable == null)
-        {
-            propertyTable = new Dictionary<int, PropertyInfo>();
-            PropertyConfig config = LoadTable<PropertyConfig>("Property") ?? new PropertyConfig();
-            for (int i = 0; i < config.props.Count; i++)
-                propertyTable[config.props[i].Type] = config.props[i];
-        }
-        PropertyInfo info;
-        return propertyTable.TryGetValue(type, out info) ? info : null;
-    }
-
-    /// <summary>The property as it reads, e.g. "Attack +120"; the bare value for a type the table lacks.</summary>
-    public string GetAddtionProFomatString(int type, int value)
-    {
-        PropertyInfo info = GetPropertyInfo(type);
-        return info == null ? GetAddtionProName(type) + " +" + GetAddtionProValue(type, value, 1) : string.Format(GetString(info.TextID), value);
-    }
-
-    /// <summary>What the property adds to an item's score; 0 for a type the table lacks.</summary>
-    public float GetPropertyScore(int type, int value)
-    {
-        PropertyInfo info = GetPropertyInfo(type);
-        return info == null ? 0 : info.Score * value;
-    }
 
     FashionConfig fashionConfig
     {

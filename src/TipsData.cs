@@ -1,7 +1,8 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-/// <summary>Data/Property.xml: how a property type reads (a text with {0} for the value) and what a point of it scores.</summary>
+/// <summary>Data/Property.xml: each property type's name (text id), whether its value is a percent (of
+/// 10000), how it reads (a text with {0} for the value) and what a point of it scores.</summary>
 [XmlRoot("Properties")]
 public class PropertyConfig
 {
@@ -13,6 +14,10 @@ public class PropertyInfo
 {
     [XmlAttribute("Type")]
     public int Type = 0;
+    [XmlAttribute("Name")]
+    public int NameIndex = 0;
+    [XmlAttribute("Percent")]
+    public int Percent = 0;
     [XmlAttribute("Text")]
     public int TextID = 0;
     [XmlAttribute("Score")]
