@@ -54,7 +54,7 @@ public class Item_ActiveRev : MonoBehaviour
             goWay.GoWay();
 
             //back
-            UnitySingleton<UIManager>.Instance.CloseWindowByID(UI_ID_NAME.UIRecActives, false);
+            UnitySingleton<UIManager>.Instance.CloseWindowByID(UI_ID_NAME.UIRechargeSystem, false);
 
         }
     }

@@ -133,7 +133,8 @@ public class Item_MoyinQH : MonoBehaviour
 
     public void _OnClick(string btnName)
     {
-        
+        // The row stands under the upgrade panel's Panel; the panel shows the clicked slot.
+        transform.parent.parent.GetComponent<UIMoyinQH>().SetCheck(CurrPos);
     }
 
     public void Hide()
@@ -780,14 +781,11 @@ public class UIMoyinJP : MonoBehaviour
 
     void RefreshAllItem()
     {
-        // Rebinds the five pooled rows to the first five entries, whatever position the list is
-        // scrolled to.
+        // Rebinds the five pooled rows to the lines they stand at (laid out by SetMySkillUIData,
+        // moved by the wrap content), wherever the list is scrolled to.
         for (int i = 0; i < 5; i++)
         {
-            if (i < showList.Count)
-                item_MoyinJP[i].Show(showList[i]);
-            else
-                item_MoyinJP[i].Hide();
+            OnInitializeItem(item_MoyinJP[i].gameObject, i, (int)System.Math.Round(item_MoyinJP[i].transform.localPosition.y / uiWrap.itemSize));
         }
     }
 

@@ -28,6 +28,15 @@ public class Item_OneCard : MonoBehaviour
             transform.FindChild("Spr_Check").gameObject.SetActive(card.position == id);
     }
 
+    /// <summary>Rebinds the card from info when info is for its position; otherwise only marks it.</summary>
+    public void Refresh(int id, RollServerCards info)
+    {
+        if (card != null && info != null && info.position == card.position)
+            SetData(info);
+        else
+            SetCheck(id);
+    }
+
     public void _OnClick()
     {
         if (card.nGoodsIndex == 0 && (myMsg == null || myMsg.nCurCount >= myMsg.nMaxCount))

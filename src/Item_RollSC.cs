@@ -19,12 +19,13 @@ public class Item_RollSC : MonoBehaviour
         gameObject.SetActive(true);
     }
 
-    /// <summary>Marks the card at that position as picked (0 none).</summary>
+    /// <summary>Marks the card at that position as picked (0 none); the picked card turns as the received card info shows.</summary>
     public void RefreshData(int id)
     {
+        RollServerCards info = UIRollover.GetOneCardInfoByCardID();
         for (int i = 0; i < cards.Length; i++)
             if (cards[i] != null)
-                cards[i].SetCheck(id);
+                cards[i].Refresh(id, info);
     }
 
     public void Hide()

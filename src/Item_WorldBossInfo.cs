@@ -8,10 +8,10 @@ public class Item_WorldBossInfo : MonoBehaviour
 {
 	/// <summary>
 	/// Shared across all entries and filled elsewhere; the loops below read exactly four elements,
-	/// each assumed non-null.
+	/// blank variables until the server sends them.
 	/// </summary>
-	public static MSGS2C_COUNTRY_GETVAR[] countryInfoList1 = new MSGS2C_COUNTRY_GETVAR[4];
-	public static MSGS2C_COUNTRY_GETVAR[] countryInfoList2 = new MSGS2C_COUNTRY_GETVAR[4];
+	public static MSGS2C_COUNTRY_GETVAR[] countryInfoList1 = { new MSGS2C_COUNTRY_GETVAR(), new MSGS2C_COUNTRY_GETVAR(), new MSGS2C_COUNTRY_GETVAR(), new MSGS2C_COUNTRY_GETVAR() };
+	public static MSGS2C_COUNTRY_GETVAR[] countryInfoList2 = { new MSGS2C_COUNTRY_GETVAR(), new MSGS2C_COUNTRY_GETVAR(), new MSGS2C_COUNTRY_GETVAR(), new MSGS2C_COUNTRY_GETVAR() };
 
 	/// <summary>
 	/// Counts shown for type 8 bosses on maps 1002 and 1402; -1 or 0 means no count is shown.

@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// NetManager's connection: connects to the game server named in the base config, and each frame
-/// hands every message that came in to the handler registered for its id.
+/// after the tables are loaded hands every message that came in to the handler registered for its id.
 /// </summary>
 public partial class NetManager : UnitySingleton<NetManager>, IManager
 {
@@ -67,8 +67,11 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
         gameNet.Connect(address[0], int.Parse(address[1]));
     }
 
+    /// <summary>Frames stay queued until DataManager has loaded its tables, which the handlers read.</summary>
     void Update()
     {
+        if (!UnitySingleton<DataManager>.Instance.bDataLoaded)
+            return;
         CmdInfo cmd;
         while (receivedQueue.TryDequeue(out cmd))
         {

@@ -1,7 +1,7 @@
 /// <summary>The country variables the world boss list shows random bosses by.</summary>
 public partial class NetManager
 {
-    /// <summary>Keeps the variable in its map's list (map 1402's in countryInfoList2, else countryInfoList1): over the one of that name, or in the first free of the four places; the places left free in both lists get a blank variable, as the list rows read all four.</summary>
+    /// <summary>Keeps the variable in its map's list (map 1402's in countryInfoList2, else countryInfoList1): over the one of that name, or in the first free (blank) of the four places.</summary>
     void OnCountryGetVar(CmdInfo cmd)
     {
         MSGS2C_COUNTRY_GETVAR data = MySerializer.Deserialize<MSGS2C_COUNTRY_GETVAR>(cmd.body);
@@ -14,19 +14,12 @@ public partial class NetManager
         int slot = -1;
         for (int i = 0; i < list.Length; i++)
         {
-            if (list[i] != null && list[i].szVarName == data.szVarName)
+            if (list[i].szVarName == data.szVarName)
                 slot = i;
-            else if (slot < 0 && (list[i] == null || string.IsNullOrEmpty(list[i].szVarName)))
+            else if (slot < 0 && string.IsNullOrEmpty(list[i].szVarName))
                 slot = i;
         }
         if (slot >= 0)
             list[slot] = data;
-        for (int i = 0; i < 4; i++)
-        {
-            if (Item_WorldBossInfo.countryInfoList1[i] == null)
-                Item_WorldBossInfo.countryInfoList1[i] = new MSGS2C_COUNTRY_GETVAR();
-            if (Item_WorldBossInfo.countryInfoList2[i] == null)
-                Item_WorldBossInfo.countryInfoList2[i] = new MSGS2C_COUNTRY_GETVAR();
-        }
     }
 }

@@ -27,7 +27,7 @@ public partial class Player
         get { return GetPackage(PackageTYPE.P_MoYin); }
     }
 
-    /// <summary>The item with this id in any bag; null when the player has none.</summary>
+    /// <summary>The item with this id in any bag or worn as an inscription; null when the player has none.</summary>
     public Goods GetGoods(uint id)
     {
         foreach (List<Goods> list in Packages.Values)
@@ -37,6 +37,11 @@ public partial class Player
                 if (list[i].ID == id)
                     return list[i];
             }
+        }
+        foreach (Goods worn in MoYinEquips.Values)
+        {
+            if (worn.ID == id)
+                return worn;
         }
         return null;
     }

@@ -29,11 +29,4 @@ public class UIDevilSealed
         sealInfo.useid = data.sealid;
         bRefresh = true;
     }
-
-    /// <summary>The seal's level; 0 when not held.</summary>
-    public static int GetSealLevel(int sealid)
-    {
-        SealInfo seal = sealInfo == null ? null : sealInfo.data.Find(s => s.sealid == sealid);
-        return seal == null ? 0 : seal.level;
-    }
 }

@@ -157,6 +157,8 @@ public class UIGoodsTipFuShi : UIGoodsTipBase
     protected override void SetSize()
     {
         NGUITools.UpdateWidgetCollider(uTable.gameObject, false);
+        // The top part stands above the middle panel, which starts at -163.
+        SetTopSize(160);
         // The bottom area is 10 plus the printed height of the salvage label, or 10 when that
         // label is disabled.
         SetBottomSize(!labFjNum.enabled ? 10 : 10 + (int)labFjNum.printedSize.y);

@@ -292,6 +292,9 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
     protected override void SetSize()
     {
         NGUITools.UpdateWidgetCollider(uTable.gameObject, false);
+        // The top part stands above the middle panel, which starts at -163; it grows by 30 while
+        // the limit label is enabled, as in the plain tip.
+        SetTopSize(!labLimit.enabled ? 160 : 190);
         // Bottom height is 73 without the note, otherwise 73 plus the note's printed height (85 -
         // 12 = 73).
         SetBottomSize(!LabDesc.enabled ? 73 : 85 + (int)LabDesc.printedSize.y-12);

@@ -129,6 +129,8 @@ public class UIGoodsTipMoling : UIGoodsTipBase
     protected override void SetSize()
     {
         NGUITools.UpdateWidgetCollider(uTable.gameObject, false);
+        // The top part stands above the middle panel, which starts at -163.
+        SetTopSize(160);
         Bounds bounds1 = NGUIMath.CalculateRelativeWidgetBounds(labDesc.transform);
         Vector3 size = bounds1.size;
         // Height is measured from the description label only; from 150 up, 20 extra is added for

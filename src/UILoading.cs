@@ -226,7 +226,7 @@ public class UILoading : MonoBehaviour
         yield return new WaitForEndOfFrame();
         uiTexture.enabled = true;
         tex = null;
-        AssetBundleManager.UnloadAssetBundle(assetName);
+        AssetBundleManager.UnloadAssetBundle(assetBundleName);
         if (DataManager.AppConfig.FunctionCanUse((int)FunctionCheckType.SPECIA_LOADING_DARK))
         {
             tweenA.alpha = 0;

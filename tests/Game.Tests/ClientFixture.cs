@@ -16,7 +16,8 @@ public class ClientFixture
 
     static ClientFixture()
     {
-        Server = new GameServerStub(null);
+        // Sent as the client connects, before its tables are loaded.
+        Server = new GameServerStub("[{\"msg\": \"MSGS2C_MOYIN_DECOMPOSITION\", \"fields\": {\"msgtype\": 3, \"addMoYinExp\": 70}}]");
         Server.Start(0);
         Console.SetOut(new LogWriter(Console.Out));
         // The base config names the stand-in's port while the client connects.

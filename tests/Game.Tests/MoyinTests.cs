@@ -7,7 +7,7 @@ using Xunit;
 public class MoyinTests : IDisposable
 {
     readonly Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
-    readonly UIMoyinSystem ui;
+    UIMoyinSystem ui;
 
     public MoyinTests()
     {
@@ -20,12 +20,17 @@ public class MoyinTests : IDisposable
         player.PackageMaxNum.Remove(PackageTYPE.P_MoYin);
         player.Currencies[EMoneyList.ECOIN_MOYIN_GOLD] = 500;
         UIMoyinFJ.wantFJList.Clear();
-        ui = new GameObject("UIMoyinSystem").AddComponent<UIMoyinSystem>();
     }
 
     public void Dispose()
     {
-        UnityEngine.Object.DestroyImmediate(ui.gameObject);
+        UnitySingleton<UIManager>.Instance.CloseWindowByID(UI_ID_NAME.UIYinji, true);
+    }
+
+    /// <summary>Opens the inscription window, which shows its page.</summary>
+    void Open()
+    {
+        ui = UnitySingleton<UIManager>.Instance.Open(UI_ID_NAME.UIYinji).transform.FindChild("UIMoyinSystem").GetComponent<UIMoyinSystem>();
     }
 
     void Bag(int id, int goodIndex, int quality = 0)
@@ -52,7 +57,7 @@ public class MoyinTests : IDisposable
         Bag(201, 40002);
         Bag(202, 40001);
         Bag(203, 40001, 5);
-        ui.Show();
+        Open();
         Assert.Equal(101u, ui.transform.FindChild("1/Item_MoyinInfo_1").GetComponent<Item_MoyinInfo>().GIndex);
         Assert.Equal("+1", Text("1/Item_MoyinInfo_1/Item_Good/Lab_left"));
         Assert.Equal(102u, ui.transform.FindChild("1/Item_MoyinInfo_2").GetComponent<Item_MoyinInfo>().GIndex);
@@ -72,7 +77,7 @@ public class MoyinTests : IDisposable
     [Fact]
     public void UpgradeShowsSlotCostAndPropertiesAndSendsTheSlot()
     {
-        ui.Show();
+        Open();
         ui._OnClick("Btn_QH");
         UIMoyinQH qh = ui.transform.FindChild("UIMoyinQH").GetComponent<UIMoyinQH>();
         Assert.Equal(1, UIMoyinQH.ChoisePos);
@@ -84,8 +89,9 @@ public class MoyinTests : IDisposable
         Assert.Equal("45", Text("UIMoyinQH/Item_MoyinQHAdd1/Lab_Next"));
         Assert.Equal("Defence +10", Text("UIMoyinQH/Item_MoyinQHAdd2/Lab_Des"));
         ClientFixture.ClearSent();
-        qh.SetCheck(2);
+        ui.transform.FindChild("UIMoyinQH/Panel/Item_MoyinQH2").GetComponent<Item_MoyinQH>()._OnClick("Item_MoyinQH2");
         Assert.Equal("[96ff00]500[-]/60", Text("UIMoyinQH/Lab_Num"));
+        Assert.True(ui.transform.FindChild("UIMoyinQH/Panel/Item_MoyinQH2/Check").gameObject.activeSelf);
         qh._OnClick("Btn_Up");
         Assert.Equal("MSGC2S_MOYIN_STRENGTHENING {\"type\":2}", ClientFixture.WaitSent("MSGC2S_MOYIN_STRENGTHENING"));
         // Short of gold: the cost shows red and nothing is sent.
@@ -100,7 +106,7 @@ public class MoyinTests : IDisposable
     [Fact]
     public void AutoUpgradeKeepsSendingUntilTheGoldRunsOut()
     {
-        ui.Show();
+        Open();
         ui._OnClick("Btn_QH");
         UIMoyinQH qh = ui.transform.FindChild("UIMoyinQH").GetComponent<UIMoyinQH>();
         ClientFixture.ClearSent();
@@ -119,7 +125,7 @@ public class MoyinTests : IDisposable
     public void UpgradeAtTopLevelShowsNoCostAndTheTopProperties()
     {
         player.MoYinPosLv[1] = 3;
-        ui.Show();
+        Open();
         ui._OnClick("Btn_QH");
         Assert.Equal("0/0", Text("UIMoyinQH/Lab_Num"));
         Assert.Equal("Level 3", Text("UIMoyinQH/Lab_Max"));
@@ -130,7 +136,7 @@ public class MoyinTests : IDisposable
     [Fact]
     public void BonusTiersFollowTheSumOfSlotLevels()
     {
-        ui.Show();
+        Open();
         ui._OnClick("Btn_QHJD");
         Assert.Equal("Total slot level 1. Next: Tier at total level 2\nAttack +50", Text("UIMoyinQHJD/Panel/Lab"));
         player.MoYinPosLv[2] = 2;
@@ -147,7 +153,7 @@ public class MoyinTests : IDisposable
         Bag(201, 40001);
         Bag(202, 40002);
         Bag(203, 40001);
-        ui.Show();
+        Open();
         ui._OnClick("Btn_FJ");
         UIMoyinFJ fj = ui.transform.FindChild("UIMoyinFJ").GetComponent<UIMoyinFJ>();
         Assert.Equal("500[3BD13B]+150[-]", Text("UIMoyinFJ/Item_Currency/Label_Num"));
@@ -166,7 +172,7 @@ public class MoyinTests : IDisposable
     [Fact]
     public void DecomposeWithNothingChosenOnlyTips()
     {
-        ui.Show();
+        Open();
         ui._OnClick("Btn_FJ");
         ClientFixture.ClearSent();
         int mark = ClientFixture.Mark;
@@ -181,7 +187,7 @@ public class MoyinTests : IDisposable
         for (int i = 0; i < 40; i++)
             Bag(300 + i, 40001);
         Bag(340, 40002);
-        ui.Show();
+        Open();
         ui._OnClick("Btn_FJ");
         Assert.Equal("Icon_40001", Icon("UIMoyinFJ/Panel/Item_MoyinFJList_1/Item_myMoyinFJ_1/Item_goods"));
         ui.transform.FindChild("UIMoyinFJ/Panel").GetComponent<UIScrollView>().MoveRelative(new Vector3(0f, 300f, 0f));
@@ -194,7 +200,7 @@ public class MoyinTests : IDisposable
     [Fact]
     public void SoulListShowsTheConfigAndScrolls()
     {
-        ui.Show();
+        Open();
         ui._OnClick("Btn_JP");
         Assert.Equal("Weapon", Text("UIMoyinJP/UIPanel_JP/Item_MoyinJP_1/Lab_Name"));
         Assert.Equal("Chest", Text("UIMoyinJP/UIPanel_JP/Item_MoyinJP_5/Lab_Name"));
@@ -203,5 +209,11 @@ public class MoyinTests : IDisposable
         Engine.RunFrames(1);
         Assert.Equal("Hands", Text("UIMoyinJP/UIPanel_JP/Item_MoyinJP_1/Lab_Name"));
         Assert.Equal("Icon_JP_6", ui.transform.FindChild("UIMoyinJP/UIPanel_JP/Item_MoyinJP_1/SprIcon").GetComponent<UISprite>().spriteName);
+        // The soul-fed result refreshes the rows where they stand.
+        int mark = ClientFixture.Mark;
+        ClientFixture.Server.Send(new MSGS2C_MOYIN_FEED_SOULING { msgtype = 1 });
+        Assert.True(ClientFixture.Until(() => ClientFixture.Logged(mark, "NetManager: received MSGS2C_MOYIN")));
+        Engine.RunFrames(2);
+        Assert.Equal("Hands", Text("UIMoyinJP/UIPanel_JP/Item_MoyinJP_1/Lab_Name"));
     }
 }

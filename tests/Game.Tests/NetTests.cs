@@ -62,10 +62,10 @@ public class NetTests
     public void DevilSealLevelUpUseAndInfoReachTheScreenAndRefreshRedTips()
     {
         int mark = Recv(new MSGS2C_SEAL_INFO { msgtype = 3, useid = 1, data = { new SealInfo { sealid = 1, level = 2 } } });
-        Assert.Equal(2, UIDevilSealed.GetSealLevel(1));
+        Assert.Equal(2, UIDevilSealed.sealInfo.data.Find(s => s.sealid == 1).level);
         Assert.True(ClientFixture.Logged(mark, "[RedTip]"));
         mark = Recv(new MSGS2C_SEAL_ACTIVATE { msgtype = 1, sealid = 2, level = 1 });
-        Assert.Equal(1, UIDevilSealed.GetSealLevel(2));
+        Assert.Equal(1, UIDevilSealed.sealInfo.data.Find(s => s.sealid == 2).level);
         Assert.True(ClientFixture.Logged(mark, "[RedTip]"));
         mark = Recv(new MSGS2C_SEAL_USE { msgtype = 2, sealid = 2 });
         Assert.Equal(2, UIDevilSealed.sealInfo.useid);
@@ -193,6 +193,8 @@ public class NetTests
     [Fact]
     public void InscriptionFeedUpgradeAndDecomposeFlagTheOpenScreens()
     {
+        // The result the stand-in sent on connect waited for the texts.
+        Assert.True(ClientFixture.Logged(0, "[Tip] Decomposed: 70 inscription experience gained"));
         UIMoyinJP.IsRefreshUI = UIMoyinQH.IsRefreshUI = UIMoyinFJ.IsRefreshUI = false;
         Recv(new MSGS2C_MOYIN_FEED_SOULING { msgtype = 1 });
         Assert.False(UIMoyinJP.IsRefreshUI);

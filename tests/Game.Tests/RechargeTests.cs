@@ -54,6 +54,7 @@ public class RechargeTests
         Assert.True(Active("Toggles/Toggle_DayRecharge/sprRedTip"));
         Assert.False(Active("Toggles/Toggle_TRecharge/sprRedTip"));
         Assert.Equal("Recharged: [96ff00]600/500[-]", Find<UILabel>("UIRecAcitves/Grid/Item_CR0/LabRechargeInfo").text);
+        Assert.Equal("Icon_10001 2", Find<UISprite>("UIRecAcitves/Grid/Item_CR0/ItemRW_1/SprIcon").spriteName + " " + Find<UILabel>("UIRecAcitves/Grid/Item_CR0/ItemRW_1/Lab_N").text);
         Assert.False(Active("UIRecAcitves/Grid/Item_CR1/Btn_GetReward"));
         Click("Toggle_TRecharge");
         Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":0}", ClientFixture.WaitSent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
@@ -72,7 +73,7 @@ public class RechargeTests
         {
             nStartTime = Now - 3600, nEndTime = Now + 3600, nCurTotalPoint = 50,
             rewards = new[] { new RewardServerList { nTargetPoint = 10, isGet = 1, serverGoods = Goods5() }, new RewardServerList { nTargetPoint = 80, serverGoods = Goods5() }, new RewardServerList { nTargetPoint = 30, serverGoods = Goods5() } },
-            actives = new[] { new ActiveServerList { type = 3, nPerPoint = 5, nCurCount = 1, nDayCount = 3 } }
+            actives = new[] { new ActiveServerList { type = 2, nPerPoint = 5, nCurCount = 1, nDayCount = 3 } }
         });
         UI.Open(UI_ID_NAME.UIRechargeSystem);
         Assert.True(Active("Toggles/Toggle_Revelry/sprRedTip"));
@@ -94,9 +95,11 @@ public class RechargeTests
         Assert.True(Active("UIRevelry/Panel/Item_Award1/IsGet"));
         Assert.False(Active("UIRevelry/Panel/Item_Award1/Btn_GetReward"));
         Assert.False(Active("Toggles/Toggle_Revelry/sprRedTip"));
+        // The dungeon task opens the welfare window and closes the recharge window under it.
         Find<Item_ActiveRev>("UIRevelry/ScrollView/Item_Active1")._GoWay();
-        Engine.RunFrames(5);
-        Assert.Equal("MSGC2S_PRE_QUESTCUMURECHARGEINFO {\"nType\":1}", ClientFixture.WaitSent("MSGC2S_PRE_QUESTCUMURECHARGEINFO"));
+        Assert.True(UI.HasThisUI(UI_ID_NAME.UIWelfare));
+        Assert.False(UI.HasThisUI(UI_ID_NAME.UIRechargeSystem));
+        UI.CloseWindowByID(UI_ID_NAME.UIWelfare);
     }
 
     [Fact]
@@ -149,6 +152,11 @@ public class RechargeTests
         Assert.False(Active("UIRollover/Btn_Add"));
         panel._Onclick("Btn_Add");
         Assert.True(ClientFixture.Logged(mark, "[Tip] No more flips can be bought today"));
+        // A face-down card is picked while flips are left, and turns when the server says what was under it.
+        Send(new MSGS2C_MC_FFZ_COUNT { nCurCount = 5, nMaxCount = 8, nCardNum = 6 });
+        Find<Item_OneCard>("UIRollover/Pane_Card/Item_Cards1/Card1")._OnClick();
+        Send(new MSGS2C_MC_FFZ_RECEIVE { num = 2, data = new[] { new RollServerCards { position = 2, nGoodsIndex = 10001, nGoodsCount = 1 }, new RollServerCards { position = 1, nGoodsIndex = 10002, nGoodsCount = 3 } } });
+        Assert.True(Active("UIRollover/Pane_Card/Item_Cards1/Card1/Item_Goods") && !Active("UIRollover/Pane_Card/Item_Cards1/Card1/Spr_Back"));
     }
 
     [Fact]
@@ -212,6 +220,7 @@ public class RechargeTests
         Item_InviteReward[] tiers = UIInvitation_2018_12_11.item_InviteRewards;
         Assert.Equal("Claim", tiers[1].transform.FindChild("Btn_Receive/_Lab").GetComponent<UILabel>().text);
         Assert.Equal("Invite 5 friends (4/5)", tiers[2].transform.FindChild("Lab_Carry").GetComponent<UILabel>().text);
+        Assert.Equal("Icon_700069:2 Icon_700069:4 Icon_700069:8 Icon_700069:10", string.Join(" ", Array.ConvertAll(tiers, r => r.transform.FindChild("Item_Goods/SprIcon").GetComponent<UISprite>().spriteName + ":" + r.transform.FindChild("Item_Goods/Lab_N").GetComponent<UILabel>().text)));
         Assert.True(UIInvitation_2018_12_11.RedTip);
 
         int mark = ClientFixture.Mark;

@@ -362,7 +362,7 @@ public class Rows1Tests : IDisposable
         row.SetData(target, mine);
         Assert.Equal("Bronze|Win 3 arena matches|2/3", Lab(row, "LabName").text + "|" + Lab(row, "LabDes").text + "|" + Lab(row, "Slider/Reduced_value").text);
         Assert.True(On(row, "Btn_NoGet") && !On(row, "Btn_Get") && !On(row, "yetGet"));
-        Assert.Equal("50", Lab(row, "rewardGoods/Lab_N").text);
+        Assert.Equal("50 Icon_Honor", Lab(row, "rewardGoods/Lab_N").text + " " + Spr(row, "rewardGoods/SprIcon").spriteName);
         mine.curvalue = 3;
         row.ShowState();
         Assert.True(On(row, "Btn_Get") && !On(row, "Btn_NoGet"));

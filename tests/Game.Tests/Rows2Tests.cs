@@ -73,11 +73,14 @@ public class Rows2Tests
     [Fact]
     public void CountryVariablesFromTheServerSetTheType8BossStates()
     {
+        Item_WorldBossInfo up = Row<Item_WorldBossInfo>(), down = Row<Item_WorldBossInfo>(), ran = Row<Item_WorldBossInfo>();
+        // Before any variable has arrived a type 8 boss is not up.
+        up.SetData(Data.GetMyBOSSInfo(104), 0);
+        Assert.Equal("Not up", L(T(up, "MainObj"), "LabState"));
         ClientFixture.Server.Send(new MSGS2C_COUNTRY_GETVAR { szVarName = "SYKS_BOSS1", nValue = 1 });
         ClientFixture.Server.Send(new MSGS2C_COUNTRY_GETVAR { szVarName = "SYKS_BOSS2", nValue = 0 });
-        ClientFixture.Until(() => Item_WorldBossInfo.countryInfoList2[0] != null && Item_WorldBossInfo.countryInfoList2[0].szVarName == "SYKS_BOSS2");
+        ClientFixture.Until(() => Item_WorldBossInfo.countryInfoList2[0].szVarName == "SYKS_BOSS2");
         Assert.Equal("SYKS_BOSS1", Item_WorldBossInfo.countryInfoList1[0].szVarName);
-        Item_WorldBossInfo up = Row<Item_WorldBossInfo>(), down = Row<Item_WorldBossInfo>(), ran = Row<Item_WorldBossInfo>();
         up.SetData(Data.GetMyBOSSInfo(104), 0);
         down.SetData(Data.GetMyBOSSInfo(105), 0);
         Assert.Equal("Up now", L(T(up, "MainObj"), "LabState"));

@@ -74,6 +74,7 @@ public class TipsTests
         Assert.Equal("Hit +10", Lab(tip, "Mid/Panel/Tabel/Item_ExcePro/LabPro"));
         Assert.Equal("Score: 170", Lab(tip, "Top/Lab_Pos"));
         Assert.Equal("10", Lab(tip, "Mid/Panel/Tabel/Item_FJNum/LabNum"));
+        Assert.Equal(-160f, tip.FindChild("Mid").localPosition.y);
 
         Me.YsRuneSkills[2] = 5;
         UI.ShowGoodsTip(Row(30002), GoodsPosType.OtherDefault, null);
@@ -93,12 +94,18 @@ public class TipsTests
         Me.byLevel = 50;
         Me.MoYinEquips.Clear();
         MoYinData worn = new MoYinData { ID = 101, GoodIndex = 40001 };
+        worn.AddValues[(int)EGOODS_ADDON_PRO.EGAP_QUALITY] = 5;
         Me.MoYinEquips[EQUIP_MOYINPOS.MOYIN_POS_WEAPON] = worn;
         Me.MoYinPosLv[1] = 1;
         Me.MoYinPosLv[2] = 1;
-        UI.ShowGoodsTip(worn, GoodsPosType.UIMoYinEquUI, null);
+        // The worn slot on the inscription page shows the held piece and taps open its tip.
+        Transform slot = UI.Open(UI_ID_NAME.UIYinji).transform.FindChild("UIMoyinSystem/1/Item_MoyinInfo_1/Item_Good");
+        Assert.Equal("Quality_5", slot.FindChild("sprQuan").GetComponent<UISprite>().spriteName);
+        typeof(Item_Good).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(slot.GetComponent<Item_Good>(), null);
+        UI.CloseWindowByID(UI_ID_NAME.UIYinji, true);
         Transform tip = Tip(UI_ID_NAME.UIGoodsTipMoYing);
-        Assert.Equal("[2FA6FF]Warrior Inscription[-] [96ff00]+1[-]", Lab(tip, "Top/Lab_Name"));
+        Assert.Equal(-190f, tip.FindChild("Mid").localPosition.y);
+        Assert.Equal("[FF9A1E]Warrior Inscription[-] [96ff00]+1[-]", Lab(tip, "Top/Lab_Name"));
         Assert.True(Active(tip, "Top/IsEquip"));
         Assert.Equal("Weapon  Level 40", Lab(tip, "Top/Lab_Base"));
         Assert.Equal("35", Lab(tip, "Mid/Panel/Tabel/Item_FJNum/LabFNum"));
@@ -135,6 +142,7 @@ public class TipsTests
         Assert.Equal("[C040FF]Flame Spirit[-]", Lab(tip, "Top/Lab_Name"));
         Assert.Equal("Level 2", Lab(tip, "Top/Lab_Lv"));
         Assert.Equal("Worn on the weapon", Lab(tip, "Top/Lab_Pos"));
+        Assert.Equal(-160f, tip.FindChild("Mid").localPosition.y);
         Assert.Equal("Attack +90", Lab(tip, "Mid/Panel/Tabel/Item_MolPro/LabPro"));
         Assert.Equal("Keeps a skill slot of the demon weapon.", Lab(tip, "Mid/Panel/Tabel/Item_Desc/Lab_Desc"));
         Assert.True(Active(tip, "Top/IsEquip"));
@@ -174,7 +182,6 @@ public class TipsTests
     {
         Global.ClearAllNeedGoodsMessageTip();
         int mark = ClientFixture.Mark;
-        Global.ClearAllNeedGoodsMessageTip();
         UI.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(51), 0, null);
         Assert.True(ClientFixture.Logged(mark, "[NeedGoods] Not enough [FFFFFF]Gold[-]."));
         Assert.Equal("Gold.", Lab(Tip(UI_ID_NAME.UIGoodsTipNormal), "Mid/Panel/Lab_Desc"));

@@ -213,7 +213,11 @@ public class WinTests
         Assert.InRange(bar.value, 0.01f, 0.9f);
         Engine.RunFrames(300);
         Assert.Equal(1f, bar.value);
-        Assert.StartsWith("loading_bg0", loading.transform.FindChild("Loading/bg").GetComponent<UITexture>().mainTexture.name);
+        string bg = loading.transform.FindChild("Loading/bg").GetComponent<UITexture>().mainTexture.name;
+        Assert.StartsWith("loading_bg0", bg);
+        // The background's bundle is unloaded once the texture is on.
+        string error;
+        Assert.Null(AssetBundleManager.GetLoadedAssetBundle(Helper.GetAssetBundleName(AssetType.Texture, bg), out error));
         Object.Destroy(loading.gameObject);
     }
 
