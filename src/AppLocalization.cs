@@ -137,6 +137,7 @@ public class AppLocalization
 	/// </summary>
 	public static void LoadAtlas(){
 		localization_assets.Clear();
+		localizationAssets.Clear();
 		
 		my_atlas.Clear ();
 		LoadZone();

@@ -49,7 +49,7 @@ public class Bezier3D
         float time = 0;
         if(useSmooth)
         {
-            time = Mathf.Lerp(0, 1, bezTime);
+            time = Mathf.SmoothStep(0, 1, bezTime);
         }
         else
         {

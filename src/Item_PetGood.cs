@@ -41,8 +41,8 @@ public class Item_PetGood : MonoBehaviour
     public void SetEmpty()
     {
         this.InitCompent();
-        // Empty via SetEmpty shows a plus placeholder, but leaves gID unchanged and does not
-        // re-enable sprIcon.
+        // Empty via SetEmpty shows a plus placeholder, but leaves gID unchanged.
+        this.sprIcon.enabled = true;
         this.sprIcon.spriteName = "jiahao_icon";
         this.sprQuan.enabled = false;
         this.labStrength.text = string.Empty;

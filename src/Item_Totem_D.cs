@@ -40,6 +40,7 @@ public class Item_Totem_D : MonoBehaviour {
         sprIcon.spriteName = trInfo.iconName;
 
         RuneLevelInfo rlInfo = trInfo.GetRuneLevelInfo(mtri.TotemRuneLevel);
+       labPro.text = string.Empty;
        // Without level data the check mark is not refreshed and keeps its previous state.
        if(rlInfo == null)
             return;

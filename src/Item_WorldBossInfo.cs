@@ -127,6 +127,7 @@ public class Item_WorldBossInfo : MonoBehaviour
 				labState.text = MySingleton<Helper>.Instance.SetLastTimeShow(RefreshTime);
 			}
 		}
+		labState.color = Color.white;
 		// Type 7 shows level instead of status, red when the player is below the entry level, and
 		// stops the countdown.
 		if (mbi.BossType == 7)

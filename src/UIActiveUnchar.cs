@@ -101,14 +101,18 @@ public class UIActiveUnchar : UIWindow
         ClickTime = 2f;
         bCanClick = true;
 
-        // Each Show clones a new marker per config entry and appends to items without clearing it,
-        // so repeated shows stack markers.
+        // Each Show clones a new marker per config entry, in place of the ones an earlier Show made.
         SetUIData();
     }
 
     void SetUIData()
     {
         GameObject objOrg = transform.FindChild("Item_Unchared").gameObject;
+        for (int i = 0; i < items.Count; i++)
+        {
+            Destroy(items[i].gameObject);
+        }
+        items.Clear();
         for (int i = 0; i < UnitySingleton<DataManager>.Instance.miscConfig.mjInfos.Count; i++)
         {
             Item_ActiveUnChar ts = (Instantiate(objOrg) as GameObject).GetComponent<Item_ActiveUnChar>();

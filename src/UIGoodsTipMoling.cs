@@ -131,10 +131,10 @@ public class UIGoodsTipMoling : UIGoodsTipBase
         NGUITools.UpdateWidgetCollider(uTable.gameObject, false);
         // The top part stands above the middle panel, which starts at -163.
         SetTopSize(160);
-        Bounds bounds1 = NGUIMath.CalculateRelativeWidgetBounds(labDesc.transform);
+        Bounds bounds1 = NGUIMath.CalculateRelativeWidgetBounds(uTable.transform);
         Vector3 size = bounds1.size;
-        // Height is measured from the description label only; from 150 up, 20 extra is added for
-        // padding, e.g. 180 becomes 200.
+        // Height is measured from the table's rows; from 150 up, 20 extra is added for padding,
+        // e.g. 180 becomes 200.
         if (size.y < 150 )
         {
             SetMidSize((int)bounds1.size.y);

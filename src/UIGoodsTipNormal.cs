@@ -165,8 +165,9 @@ public class UIGoodsTipNormal : UIGoodsTipBase
         {
             sprProcess.gameObject.SetActive(false);
         }
-        tranBottom.gameObject.SetActive(false);
-        SetBottomSize(0);
+        // The bottom part holds only the obtain-source button and shows with it.
+        tranBottom.gameObject.SetActive(btnShowWayFrom.activeSelf);
+        SetBottomSize(btnShowWayFrom.activeSelf ? 73 : 0);
         InitStartPos();
         base.SetSize();
     }

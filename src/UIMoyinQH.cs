@@ -296,6 +296,8 @@ public class UIMoyinQH : MonoBehaviour
         ChoisePos = 0;
         needQHCount = 0;
         IsAutoQH = false;
+        objAuto.SetActive(true);
+        objConAuto.SetActive(false);
         this.gameObject.SetActive(false);
     }
 

@@ -266,7 +266,7 @@ public class UIMoyinSystem : MonoBehaviour
                     }
                     if (a.TotalScore == b.TotalScore)
                     {
-                        return a.PackegPos >= b.PackegPos ? 1 : -1;
+                        return a.PackegPos.CompareTo(b.PackegPos);
                     }
                 }
             }

@@ -157,6 +157,8 @@ public class UIRevelry : MonoBehaviour
     /// </summary>
     private int Sort(RewardServerList reSLA, RewardServerList reSLB)
     {
+        if (reSLA.isGet == reSLB.isGet && reSLA.nTargetPoint == reSLB.nTargetPoint)
+            return 0;
         if (reSLA.isGet == 0 && reSLB.isGet == 0)
         {
             if (reSLA.nTargetPoint <= count && reSLB.nTargetPoint <= count)

@@ -226,15 +226,16 @@ public class UIShenShou : UIWindow
 			uiAssist.OpenBag(showBagByPos);
 			showBagByPos = 0;
 		}
-        // This opens the enhancement panel directly without ShowUIByType, so curShowType keeps its
-        // old value.
+        // This opens the enhancement panel directly without ShowUIByType, and hides the other two.
         if (IsOpenSSQHUI != null)
         {
+            curShowType = 2;
             CheckBtn(1);
             uiIntensify.IsfromUISSInfo = true;
             uiIntensify.curQHEq = IsOpenSSQHUI;
             uiIntensify.ShowUI();
             uiAssist.Hide();
+            uihecheng.Hide();
             IsOpenSSQHUI = null;
         }
         if(IsRefreshRed)

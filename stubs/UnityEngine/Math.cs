@@ -202,6 +202,8 @@ namespace UnityEngine
 
         /// <summary>Linear interpolation with t clamped to 0..1.</summary>
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+        /// <summary>From a to b along 3t² - 2t³, slow at both ends.</summary>
+        public static float SmoothStep(float a, float b, float t) { t = Clamp01(t); return Lerp(a, b, t * t * (3f - 2f * t)); }
     }
 
     public static class Random

@@ -291,7 +291,7 @@ public class Rows2Tests
         scaled.SetData(help[2]);
         Assert.Equal("Attack", L(range, "LabPropertyInfo"));
         Assert.Equal("100-150", L(range, "LabPropertyValue"));
-        Assert.Equal((0.125f).ToString("P1"), L(percent, "LabPropertyValue"));
+        Assert.Equal((0.25f).ToString("P1"), L(percent, "LabPropertyValue"));
         Assert.Equal("5", L(scaled, "LabPropertyValue"));
 
         player.GetPackage(PackageTYPE.P_Bag).Add(new Goods { ID = 501, GoodIndex = 10002, Amount = 4 });

@@ -181,10 +181,12 @@ public class ShenShouTests
         Engine.RunFrames(3);
         Item_SSGoods[] bag = win.transform.FindChild("UI_assist/Bag/Grid").GetComponentsInChildren<Item_SSGoods>();
         Assert.Equal("Icon_70002", Child<UISprite>(Assert.Single(bag), "SprIcon").spriteName);
+        win._OnClick("Btn_hecheng");
         UIShenShou.IsOpenSSQHUI = P.ssInfos[2].dicEquip[2];
         Engine.RunFrames(3);
         Assert.Equal(104, UIShenShouQH.curEqid);
-        Assert.True(Active(win, "UI_intensify") && !Active(win, "UI_assist"));
+        Assert.True(Active(win, "UI_intensify") && !Active(win, "UI_assist") && !Active(win, "UISSHeCheng"));
+        Assert.Equal(2, UIShenShou.curShowType);
         Assert.Equal(175f, win.transform.FindChild("Toggles/Spr_check").localPosition.y);
         Assert.Null(UIShenShou.IsOpenSSQHUI);
     }

@@ -48,7 +48,7 @@ public class TipsTests
         UI.ShowGoodsTip(Row(10001), GoodsPosType.OtherDefault, null);
         Tip(UI_ID_NAME.UIGoodsTipNormal);
         Assert.False(Active(tip, "Top/ObjShowGetWay"));
-        Assert.True(Active(tip, "Bottom/BtnSGo"));
+        Assert.True(Active(tip, "Bottom") && Active(tip, "Bottom/BtnSGo"));
         Assert.False(tip.FindChild("Top/LabDesc").GetComponent<UILabel>().enabled);
         tip.GetComponent<UIGoodsTipNormal>()._OnClickGW();
         Assert.True(Active(tip, "Top/ObjShowGetWay"));
@@ -153,6 +153,8 @@ public class TipsTests
         Assert.Equal("Prayer", Lab(tip, "Top/Lab_Pos"));
         Assert.Equal("60", Lab(tip, "Mid/Panel/Tabel/Item_DeExp/LabExp"));
         Assert.False(Active(tip, "Mid/Panel/Tabel/Item_Desc/Lab_Desc"));
+        // With no description the middle part still holds the property and salvage rows.
+        Assert.Equal(-380f, tip.FindChild("Bottom").localPosition.y);
         Assert.False(Active(tip, "Top/IsEquip"));
         Assert.False(UI.HasThisUI(UI_ID_NAME.UIGoodsTipMoYing));
     }

@@ -86,6 +86,19 @@ public class WinTests
         win.SendCX();
         Assert.True(ClientFixture.Logged(mark, "[Tip] Your level is too low"));
         Assert.Null(ClientFixture.WaitSent("MSGC2S_MISC_CHUANSONG", 300));
+        // Opened again, the picker shows its two markers once, the first one checked.
+        UI.CloseWindowByID(UI_ID_NAME.UIActiveUnchar);
+        UI.Open(UI_ID_NAME.UIActiveUnchar);
+        Engine.RunFrames(1);
+        int count = 0, checks = 0;
+        for (int i = 0; i < parent.childCount; i++)
+            if (parent.GetChild(i).name == "Item_Unchared(Clone)")
+            {
+                count++;
+                checks += parent.GetChild(i).FindChild("btn_Check").gameObject.activeSelf ? 1 : 0;
+            }
+        Assert.Equal(2, count);
+        Assert.Equal(1, checks);
         UI.CloseWindowByID(UI_ID_NAME.UIActiveUnchar, true);
     }
 
