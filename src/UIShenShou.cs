@@ -226,16 +226,12 @@ public class UIShenShou : UIWindow
 			uiAssist.OpenBag(showBagByPos);
 			showBagByPos = 0;
 		}
-        // This opens the enhancement panel directly without ShowUIByType, and hides the other two.
+        // Opens the enhancement tab on the requested piece.
         if (IsOpenSSQHUI != null)
         {
-            curShowType = 2;
-            CheckBtn(1);
             uiIntensify.IsfromUISSInfo = true;
             uiIntensify.curQHEq = IsOpenSSQHUI;
-            uiIntensify.ShowUI();
-            uiAssist.Hide();
-            uihecheng.Hide();
+            ShowUIByType(2);
             IsOpenSSQHUI = null;
         }
         if(IsRefreshRed)

@@ -60,11 +60,16 @@ public class WinTests
     {
         Me.byLevel = 30;
         UIActiveUnchar win = UI.Open(UI_ID_NAME.UIActiveUnchar) as UIActiveUnchar;
-        List<Item_ActiveUnChar> markers = new List<Item_ActiveUnChar>();
         Transform parent = win.transform.FindChild("Item_Unchared").parent;
-        for (int i = 0; i < parent.childCount; i++)
-            if (parent.GetChild(i).name == "Item_Unchared(Clone)")
-                markers.Add(parent.GetChild(i).GetComponent<Item_ActiveUnChar>());
+        System.Func<List<Item_ActiveUnChar>> Markers = () =>
+        {
+            List<Item_ActiveUnChar> list = new List<Item_ActiveUnChar>();
+            for (int i = 0; i < parent.childCount; i++)
+                if (parent.GetChild(i).name == "Item_Unchared(Clone)")
+                    list.Add(parent.GetChild(i).GetComponent<Item_ActiveUnChar>());
+            return list;
+        };
+        List<Item_ActiveUnChar> markers = Markers();
         Assert.Equal(2, markers.Count);
         Assert.Equal("Entry Lv. 30", Text(markers[0], "Lab_EnterLv"));
         Assert.True(Active(markers[0], "btn_Check"));
@@ -90,15 +95,9 @@ public class WinTests
         UI.CloseWindowByID(UI_ID_NAME.UIActiveUnchar);
         UI.Open(UI_ID_NAME.UIActiveUnchar);
         Engine.RunFrames(1);
-        int count = 0, checks = 0;
-        for (int i = 0; i < parent.childCount; i++)
-            if (parent.GetChild(i).name == "Item_Unchared(Clone)")
-            {
-                count++;
-                checks += parent.GetChild(i).FindChild("btn_Check").gameObject.activeSelf ? 1 : 0;
-            }
-        Assert.Equal(2, count);
-        Assert.Equal(1, checks);
+        markers = Markers();
+        Assert.Equal(2, markers.Count);
+        Assert.Single(markers, m => Active(m, "btn_Check"));
         UI.CloseWindowByID(UI_ID_NAME.UIActiveUnchar, true);
     }
 
