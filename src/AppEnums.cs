@@ -31,3 +31,25 @@ public enum CreateType
     Create = 1,
     Login = 2,
 }
+
+/// <summary>AppConfig function switches (ids of its Function rows).</summary>
+public enum FunctionCheckType
+{
+    KOR_GOOGLE = 2001,
+    SPECIAL_LOADING = 2002,
+    SPECIA_LOADING_DARK = 2003,
+}
+
+/// <summary>Kind of the server scene the player is in.</summary>
+public enum ServerSceneType
+{
+    REGIONAI_TYPE_NORMAL = 0,
+    REGIONAI_TYPE_NEWARENA = 1,
+}
+
+/// <summary>A way to a function that needs more than opening its window.</summary>
+public enum SpecialGoWay
+{
+    NULL = 0,
+    KR_BIND = 1,
+}

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Client")]
-public class WinTests
+public class WindowTests
 {
     static UIManager UI { get { return UnitySingleton<UIManager>.Instance; } }
     static Player Me { get { return UnitySingleton<PlayerManager>.Instance.MainPlayer; } }

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Client")]
-public class Rows2Tests
+public class BossShopLoginRowsTests
 {
     static DataManager Data { get { return UnitySingleton<DataManager>.Instance; } }
     static T Row<T>() where T : Component { return new GameObject(typeof(T).Name).AddComponent<T>(); }

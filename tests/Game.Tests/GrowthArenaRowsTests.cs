@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 [Collection("Client")]
-public class Rows1Tests : IDisposable
+public class GrowthArenaRowsTests : IDisposable
 {
     /// <summary>Puts back the player and screen state the tests change.</summary>
     public void Dispose()
