@@ -32,14 +32,14 @@ public class Global
 		set
 		{
 			servertime = value;
-			LoginStartTime = (ulong)(DateTime.Now.Ticks / (long)(10000));
+			LoginStartTime = (ulong)(DateTime.Now.Ticks / 10000);
 		}
 		get
 		{
 
 			// If the device clock is set back past LoginStartTime, the unsigned subtraction wraps
 			// around to a very large value.
-			return servertime + (ulong)(DateTime.Now.Ticks / (long)(10000)) - LoginStartTime;
+			return servertime + (ulong)(DateTime.Now.Ticks / 10000) - LoginStartTime;
 
 		}
 	}

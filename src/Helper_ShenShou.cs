@@ -9,7 +9,7 @@ public partial class Helper
     {
         if (i >= items.Count)
         {
-            T item = (Object.Instantiate(org) as GameObject).GetComponent<T>();
+            T item = Object.Instantiate(org).GetComponent<T>();
             item.transform.parent = org.transform.parent;
             item.transform.localScale = Vector3.one;
             items.Add(item);

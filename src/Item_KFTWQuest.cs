@@ -37,7 +37,7 @@ public class Item_KFTWQuest : MonoBehaviour {
             return;
         // Zero max HP yields 0, shown as defeated, instead of dividing by zero. Example: 250 of
         // 1000 gives 0.25.
-        slider.value = npc.ulMaxHP > 0 ? (float)npc.ulHP / (float)npc.ulMaxHP : 0;
+        slider.value = npc.ulMaxHP > 0 ? (float)npc.ulHP / npc.ulMaxHP : 0;
         slider.gameObject.SetActive(slider.value > 0);
         die.SetActive(slider.value <= 0);
         gameObject.SetActive(true);

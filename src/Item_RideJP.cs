@@ -61,7 +61,7 @@ public class Item_RideJP : MonoBehaviour
 		int num = (showType == 1) ? UnitySingleton<PlayerManager>.Instance.MainPlayer.GetRideSoulNum(rs.SoulID) : UnitySingleton<PlayerManager>.Instance.MainPlayer.GetGenieSoulNum(rs.SoulID);
 		labNum.text = num + "/" + rs.MaxUseNum;
 		// For example, 3 uses out of a maximum of 10 shows "3/10" and sets the bar to 0.3.
-		barNum.value = (float)num / (float)rs.MaxUseNum;
+		barNum.value = (float)num / rs.MaxUseNum;
 		if (num >= rs.MaxUseNum)
 		{
 			errorType = 1;

@@ -31,7 +31,7 @@ public class Item_RoleProHelp : MonoBehaviour
 		{
 			if (gbpi.isFloat == 1)
 			{
-				float num = (float)gbpi.FloatScale * UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerFightPropertyF(gbpi.ServerAddID);
+				float num = gbpi.FloatScale * UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerFightPropertyF(gbpi.ServerAddID);
 				// P1 multiplies by 100 and keeps one decimal, so 0.125 shows as 12.5%.
 				labValue.text = ((gbpi.ShowPercent != 1) ? num.ToString() : num.ToString("P1"));
 			}
@@ -46,7 +46,7 @@ public class Item_RoleProHelp : MonoBehaviour
 			labValue.text += "-";
 			if (gbpi.isFloat == 1)
 			{
-				float num2 = (float)gbpi.FloatScale * UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerFightPropertyF(gbpi.ServerAddID2);
+				float num2 = gbpi.FloatScale * UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerFightPropertyF(gbpi.ServerAddID2);
 				labValue.text += ((gbpi.ShowPercent != 1) ? num2.ToString() : num2.ToString("P1"));
 			}
 			else

@@ -89,7 +89,7 @@ public class Item_TotemExchange : MonoBehaviour
         {
             MSGC2S_RUNE_EXCHANGE req = new MSGC2S_RUNE_EXCHANGE();
             req.nIndex = curRuneID;
-            UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize((object)req));
+            UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(req));
         }
         else
         {

@@ -83,7 +83,7 @@ public class Item_WorldBossInfo : MonoBehaviour
 		labName.text = mbi.BMineOrElite != 0 ? string.Empty : UnitySingleton<DataManager>.Instance.GetString(mbi.NameIndex);
 		// Name starts just after the printed level text, e.g. a 40 pixel wide level puts the name
 		// at x = -10.
-		labName.transform.localPosition = new Vector3((float)(-50 + (int)labLv.printedSize.x), 28);
+		labName.transform.localPosition = new Vector3(-50 + (int)labLv.printedSize.x, 28);
 
 		BossServerInfo bInfo = UnitySingleton<ActiveManager>.Instance.GetBossServerData((uint)mbi.Index);
 		// Assumes GetBossServerData returns a value for every listed boss.

@@ -60,13 +60,13 @@ public class Item_ZcQuest : MonoBehaviour {
         }
         labDes.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(qInfo.needDes), qInfo.NeedValue);
 		
-		endGoods.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(qInfo.RewardGoodsID), (long)qInfo.RewardHonor, false);
+		endGoods.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(qInfo.RewardGoodsID), qInfo.RewardHonor, false);
 
 		// Kept so ShowState can compare progress later.
 		needValue = qInfo.NeedValue;
 		labSlider.text = msgInfo.curvalue + "/" + qInfo.NeedValue;
 		// Fill fraction, e.g. 3 of 5 gives 0.6.
-		slider.value = ((float)msgInfo.curvalue / (float)qInfo.NeedValue);
+		slider.value = ((float)msgInfo.curvalue / qInfo.NeedValue);
 		ShowState();
 	}
 

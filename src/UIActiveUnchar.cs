@@ -115,7 +115,7 @@ public class UIActiveUnchar : UIWindow
         items.Clear();
         for (int i = 0; i < UnitySingleton<DataManager>.Instance.miscConfig.mjInfos.Count; i++)
         {
-            Item_ActiveUnChar ts = (Instantiate(objOrg) as GameObject).GetComponent<Item_ActiveUnChar>();
+            Item_ActiveUnChar ts = Instantiate(objOrg).GetComponent<Item_ActiveUnChar>();
             items.Add(ts);
             ts.transform.parent = objOrg.transform.parent;
             ts.transform.localScale = Vector3.one;

@@ -95,7 +95,7 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
             float fs = 0;
             Dictionary<int,int> dicProp = new Dictionary<int,int>();//魔印位置强化属性
 
-            uint nPosLv = mainPlayer.GetMoYinPosLvByPos((uint)(int)gd.MoYinPosType);
+            uint nPosLv = mainPlayer.GetMoYinPosLvByPos((uint)gd.MoYinPosType);
             // Location upgrade level 0 means no bonus; above 0 the bonus from that level's config
             // is collected per attribute type.
             if (nPosLv > 0)
@@ -106,7 +106,7 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                     // bonus belongs to the slot.
                     labName.text = labName.text + " [96ff00]+" + nPosLv + "[-]";
                 }
-                MoYinUpgradePosUpInfoList cfg = UnitySingleton<DataManager>.Instance.GetMoYinPosConfigByPosLv((int)gd.MoYinPosType, (int)nPosLv);
+                MoYinUpgradePosUpInfoList cfg = UnitySingleton<DataManager>.Instance.GetMoYinPosConfigByPosLv(gd.MoYinPosType, (int)nPosLv);
                 for (int i = 0; i < cfg.Property.Count; i++)
                 {
                     // Dictionary.Add throws if the config lists the same attribute type twice for

@@ -86,7 +86,7 @@ public class UILoading : MonoBehaviour
             GameObject loadObj = request.GetAsset<GameObject>();
             if (loadObj != null)
             {
-                uiArenaLoading = Instantiate(loadObj) as GameObject;
+                uiArenaLoading = Instantiate(loadObj);
                 if (uiArenaLoading != null)
                 {
                     uiArenaLoading.transform.parent = transform;

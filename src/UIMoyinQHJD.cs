@@ -67,7 +67,7 @@ public class UIMoyinQHJD : MonoBehaviour
                 {
                     NextAddStr += "\n";
                 }
-                NextAddStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString((int)MoyinNextActCon.Property[i].Type, MoyinNextActCon.Property[i].Value);
+                NextAddStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(MoyinNextActCon.Property[i].Type, MoyinNextActCon.Property[i].Value);
             }
             labDes.text = zengjiastr + xiayigeStr + "\n" + NextAddStr;
         }
@@ -82,7 +82,7 @@ public class UIMoyinQHJD : MonoBehaviour
                 {
                     AddStr += "\n";
                 }
-                AddStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString((int)MoyinActCon.Property[i].Type, MoyinActCon.Property[i].Value);
+                AddStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(MoyinActCon.Property[i].Type, MoyinActCon.Property[i].Value);
             }
             string nowLvStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532620), myMinLv); ;
             string wantLvAddStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532619), string.Format(UnitySingleton<DataManager>.Instance.GetString(532618), MoyinNextActCon.NeedValue));
@@ -93,7 +93,7 @@ public class UIMoyinQHJD : MonoBehaviour
                 {
                     wantStr += "\n";
                 }
-                wantStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString((int)MoyinNextActCon.Property[i].Type, MoyinNextActCon.Property[i].Value);
+                wantStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(MoyinNextActCon.Property[i].Type, MoyinNextActCon.Property[i].Value);
             }
             labDes.text = zengjiastr + "\n" + AddStr + "\n" + nowLvStr + wantLvAddStr + "\n" + wantStr;
         }
@@ -108,7 +108,7 @@ public class UIMoyinQHJD : MonoBehaviour
                 {
                     AddStr += "\n";
                 }
-                AddStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString((int)MoyinActCon.Property[i].Type, MoyinActCon.Property[i].Value);
+                AddStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(MoyinActCon.Property[i].Type, MoyinActCon.Property[i].Value);
             }
             string nowLvStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532620), myMinLv); ;
             string wantLvAddStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532619), UnitySingleton<DataManager>.Instance.GetString(532621));

@@ -135,8 +135,8 @@ public class UIRevelry : MonoBehaviour
     {
         uint startTimes = UnitySingleton<DataManager>.Instance.nStartTime;
         uint endTimes = UnitySingleton<DataManager>.Instance.nEndTime;
-        DateTime startUTC = Helper.GetServerUTCTime((long)startTimes * 1000L);
-        DateTime endUTC = Helper.GetServerUTCTime((long)endTimes * 1000L);
+        DateTime startUTC = Helper.GetServerUTCTime(startTimes * 1000L);
+        DateTime endUTC = Helper.GetServerUTCTime(endTimes * 1000L);
         // Times arrive in seconds and are scaled to milliseconds. String 900156 takes start year,
         // month, day, then end year, month, day.
         activTime.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(900156), startUTC.Year, startUTC.Month, startUTC.Day, endUTC.Year, endUTC.Month, endUTC.Day);

@@ -183,10 +183,10 @@ public class UIRollover : MonoBehaviour
         {
             string str = string.Empty;
             // Both lines format the same start–end span, with seconds scaled to milliseconds.
-            str = string.Format(UnitySingleton<DataManager>.Instance.GetString(900394), Helper.GetServerUTCTime((long)rewardMsg.nStartTime * 1000L).ToString("yyyy.MM.dd HH:mm:ss-") + Helper.GetServerUTCTime((long)rewardMsg.nEndTime * 1000L).ToString("yyyy.MM.dd HH:mm:ss"));
+            str = string.Format(UnitySingleton<DataManager>.Instance.GetString(900394), Helper.GetServerUTCTime(rewardMsg.nStartTime * 1000L).ToString("yyyy.MM.dd HH:mm:ss-") + Helper.GetServerUTCTime(rewardMsg.nEndTime * 1000L).ToString("yyyy.MM.dd HH:mm:ss"));
             if (!string.IsNullOrEmpty(str))
                 str += "\n";
-            str += string.Format(UnitySingleton<DataManager>.Instance.GetString(900395), Helper.GetServerUTCTime((long)rewardMsg.nStartTime * 1000L).ToString("yyyy.MM.dd HH:mm:ss-") + Helper.GetServerUTCTime((long)rewardMsg.nEndTime * 1000L).ToString("yyyy.MM.dd HH:mm:ss"));
+            str += string.Format(UnitySingleton<DataManager>.Instance.GetString(900395), Helper.GetServerUTCTime(rewardMsg.nStartTime * 1000L).ToString("yyyy.MM.dd HH:mm:ss-") + Helper.GetServerUTCTime(rewardMsg.nEndTime * 1000L).ToString("yyyy.MM.dd HH:mm:ss"));
             labTime.text = str;
         }
             
@@ -248,23 +248,23 @@ public class UIRollover : MonoBehaviour
             }
             else if (curP < rewardMsg.data[0].nCount)
             {
-                barP = ((float)curP / (float)rewardMsg.data[0].nCount) * 0.2f;
+                barP = ((float)curP / rewardMsg.data[0].nCount) * 0.2f;
             }
         }
         //alltimes
         switch (countTmp)
         {
             case 0:
-                barP = 0.2f + ((float)curP - (float)rewardMsg.data[0].nCount) / ((float)rewardMsg.data[1].nCount - (float)rewardMsg.data[0].nCount) * 0.2f;
+                barP = 0.2f + ((float)curP - rewardMsg.data[0].nCount) / ((float)rewardMsg.data[1].nCount - rewardMsg.data[0].nCount) * 0.2f;
                 break;
             case 1:
-                barP = 0.4f + ((float)curP - (float)rewardMsg.data[1].nCount) / ((float)rewardMsg.data[2].nCount - (float)rewardMsg.data[1].nCount) * 0.2f;
+                barP = 0.4f + ((float)curP - rewardMsg.data[1].nCount) / ((float)rewardMsg.data[2].nCount - rewardMsg.data[1].nCount) * 0.2f;
                 break;
             case 2:
-                barP = 0.6f + ((float)curP - (float)rewardMsg.data[2].nCount) / ((float)rewardMsg.data[3].nCount - (float)rewardMsg.data[2].nCount) * 0.2f;
+                barP = 0.6f + ((float)curP - rewardMsg.data[2].nCount) / ((float)rewardMsg.data[3].nCount - rewardMsg.data[2].nCount) * 0.2f;
                 break;
             case 3:
-                barP = 0.8f + ((float)curP - (float)rewardMsg.data[3].nCount) / ((float)rewardMsg.data[4].nCount - (float)rewardMsg.data[3].nCount) * 0.2f;
+                barP = 0.8f + ((float)curP - rewardMsg.data[3].nCount) / ((float)rewardMsg.data[4].nCount - rewardMsg.data[3].nCount) * 0.2f;
                 break;
             case 4:
                 barP = 1.0f;
@@ -284,7 +284,7 @@ public class UIRollover : MonoBehaviour
             for (int i = 0; i < cardsNumMsg.nCardNum; ++i)
             {
                 RollServerCards tmpCard = new RollServerCards();
-                tmpCard.position = (int)(i + 1);
+                tmpCard.position = i + 1;
                 tmpCard.nGoodsIndex = 0;
                 tmpCard.nGoodsCount = 0;
                 showCardsList.Add(tmpCard);
@@ -298,8 +298,8 @@ public class UIRollover : MonoBehaviour
                 // Card positions are 1-based: position p fills showCardsList[p-1].
                 if(cardsInfoMsg.data[i].position == showCardsList[cardsInfoMsg.data[i].position - 1].position)
                 {
-                    showCardsList[((int)cardsInfoMsg.data[i].position - 1)].nGoodsIndex = cardsInfoMsg.data[i].nGoodsIndex;
-                    showCardsList[((int)cardsInfoMsg.data[i].position - 1)].nGoodsCount = cardsInfoMsg.data[i].nGoodsCount;
+                    showCardsList[cardsInfoMsg.data[i].position - 1].nGoodsIndex = cardsInfoMsg.data[i].nGoodsIndex;
+                    showCardsList[cardsInfoMsg.data[i].position - 1].nGoodsCount = cardsInfoMsg.data[i].nGoodsCount;
                 }
             }
         }

@@ -70,7 +70,7 @@ public class UISendBackSlider : UIWindow
             return;
         }
         this.labNum.text = this.BackDisNum.ToString();
-        this.sliNum.value = ((float) this.BackDisNum) * 1f / ((float) this.BackMaxNum);
+        this.sliNum.value = this.BackDisNum * 1f / this.BackMaxNum;
         this.labName.text = (VipNum == 0) ? (BackName + string.Format(UnitySingleton<DataManager>.Instance.GetString(531455), NormalNum)) : (BackName + string.Format(UnitySingleton<DataManager>.Instance.GetString(531456), NormalNum, VipNum));
         this.ShowCostLab();
         base.Show();
@@ -139,7 +139,7 @@ public class UISendBackSlider : UIWindow
         this.BackDisNum = backDisNum;
         // Moving the slider here raises its change callback, but the count already matches so that
         // handler returns early.
-        this.sliNum.value = ((float) this.BackDisNum) * 1f / ((float) this.BackMaxNum);
+        this.sliNum.value = this.BackDisNum * 1f / this.BackMaxNum;
         this.ShowCostLab();
     }
 
@@ -156,7 +156,7 @@ public class UISendBackSlider : UIWindow
         }
         this.labNum.text = backDisNum.ToString();
         this.BackDisNum = backDisNum;
-        this.sliNum.value = ((float) this.BackDisNum) * 1f / ((float) this.BackMaxNum);
+        this.sliNum.value = this.BackDisNum * 1f / this.BackMaxNum;
         this.ShowCostLab();
     }
 

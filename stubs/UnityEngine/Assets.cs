@@ -42,7 +42,7 @@ namespace UnityEngine
                 {
                     GameObject go = new GameObject(assetName);
                     go.m_isAsset = true;
-                    asset = type == typeof(GameObject) ? (Object)go : go.GetComponent(type);
+                    asset = type == typeof(GameObject) ? go : go.GetComponent(type);
                 }
                 else if (typeof(Object).IsAssignableFrom(type) && !type.IsAbstract)
                 {

@@ -44,7 +44,7 @@ public class CoreTests
     {
         Global.ServerTime = 100000000;
         Assert.InRange(Global.ServerTime, 100000000UL, 100001000UL);
-        Assert.Equal(Global.ServerTime / 1000, (ulong)Global.ServerTimeForSecond, 1UL);
+        Assert.Equal(Global.ServerTime / 1000, Global.ServerTimeForSecond, 1UL);
         Assert.InRange(Global.WorldTime, 100000000UL - 28800000UL, 100001000UL - 28800000UL);
         Assert.Equal(1f, Global.ScreenScale);
     }
