@@ -149,9 +149,9 @@ namespace UnityEngine
             var lines = new List<string>();
             foreach (string line in exception.ToString().Split('\n'))
             {
-                string l = line.Trim();
-                if (l.Length == 0 || l.StartsWith("at System.Reflection.", StringComparison.Ordinal) || l.StartsWith("at InvokeStub_", StringComparison.Ordinal)) continue;
-                lines.Add(l);
+                string trimmed = line.Trim();
+                if (trimmed.Length == 0 || trimmed.StartsWith("at System.Reflection.", StringComparison.Ordinal) || trimmed.StartsWith("at InvokeStub_", StringComparison.Ordinal)) continue;
+                lines.Add(trimmed);
             }
             Write("ERROR: ", string.Join(" | ", lines));
         }

@@ -318,33 +318,33 @@ namespace UnityEngine
                     co.m_stack.Pop();
                     continue;
                 }
-                object y = top.Current;
-                IEnumerator nested = y as IEnumerator;
+                object yielded = top.Current;
+                IEnumerator nested = yielded as IEnumerator;
                 if (nested != null)
                 {
                     co.m_stack.Push(nested);
                     continue;
                 }
-                co.m_wait = y;
+                co.m_wait = yielded;
                 co.m_waitFrame = Time.frameCount;
-                WaitForSeconds w = y as WaitForSeconds;
+                WaitForSeconds w = yielded as WaitForSeconds;
                 if (w != null) co.m_waitUntil = Time.s_time + w.m_seconds;
-                if (y is WaitForEndOfFrame) co.m_endOfFrame = s_inFrame && !s_endOfFrame ? Time.frameCount : Time.frameCount + 1;
+                if (yielded is WaitForEndOfFrame) co.m_endOfFrame = s_inFrame && !s_endOfFrame ? Time.frameCount : Time.frameCount + 1;
                 return;
             }
         }
 
         static bool Ready(Coroutine co)
         {
-            object y = co.m_wait;
-            if (y is WaitForEndOfFrame) return s_endOfFrame && Time.frameCount >= co.m_endOfFrame;
-            Coroutine other = y as Coroutine;
+            object wait = co.m_wait;
+            if (wait is WaitForEndOfFrame) return s_endOfFrame && Time.frameCount >= co.m_endOfFrame;
+            Coroutine other = wait as Coroutine;
             if (other != null) return other.m_done;
             if (Time.frameCount <= co.m_waitFrame) return false;
-            if (y is WaitForSeconds) return Time.s_time + 1e-6 >= co.m_waitUntil;
-            WWW www = y as WWW;
+            if (wait is WaitForSeconds) return Time.s_time + 1e-6 >= co.m_waitUntil;
+            WWW www = wait as WWW;
             if (www != null) return www.isDone;
-            AsyncOperation op = y as AsyncOperation;
+            AsyncOperation op = wait as AsyncOperation;
             if (op != null) return op.isDone;
             return true; // null, a number or anything else: one frame
         }
