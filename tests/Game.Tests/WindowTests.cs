@@ -268,17 +268,17 @@ public class WindowTests
 
     static UITTFindPW FindPW(AccountServerStub stub, string acc, string phone, string code, string pw)
     {
-        System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        l.Start();
-        int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
+        System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
         if (stub != null) stub.Start(port);
         TTSDK.AccountURL = "http://127.0.0.1:" + port + "/";
         UITTFindPW win = new GameObject("UITTFindPW").AddComponent<UITTFindPW>();
         win.Show();
-        string[] v = { acc, phone, code, pw };
+        string[] values = { acc, phone, code, pw };
         string[] names = { "iAcc", "iPhoneNum", "iCode", "iPassword1" };
-        for (int i = 0; i < 4; i++) win.transform.FindChild(names[i]).GetComponent<UIInput>().value = v[i];
+        for (int i = 0; i < 4; i++) win.transform.FindChild(names[i]).GetComponent<UIInput>().value = values[i];
         return win;
     }
 
@@ -293,9 +293,9 @@ public class WindowTests
             new[] { "iPassword1", "12345", "Please enter a new password." }, new[] { "iPassword1", "secret1", "6 to 20 characters" } };
         foreach (string[] step in steps)
         {
-            int m = ClientFixture.Mark;
+            int stepMark = ClientFixture.Mark;
             win.SendFindKey();
-            Assert.True(ClientFixture.Logged(m, step[2]), step[2]);
+            Assert.True(ClientFixture.Logged(stepMark, step[2]), step[2]);
             win.transform.FindChild(step[0]).GetComponent<UIInput>().value = step[1];
         }
         Assert.True(stub.Received.IsEmpty);
