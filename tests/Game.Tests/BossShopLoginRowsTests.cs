@@ -171,14 +171,14 @@ public class BossShopLoginRowsTests
     {
         MyVip.VipRealLV = 2;
         Item_SeckGoods vip = Row<Item_SeckGoods>(), free = Row<Item_SeckGoods>();
-        vip.SetData(new SeckillMallGoods { nGoodsIndex = 20001, nGoodsCount = 2, nPriceType = 52, nOrigPrice = 1000, nNowPrice = 600, nVipLimit = 3, nPlayerRemainCount = 1, nServerRemainCount = 20 });
+        vip.SetData(new SeckillMallGoods { nGoodsIndex = 20001, nGoodsCount = 2, nPriceType = (int)EMoneyList.EML_GEM, nOrigPrice = 1000, nNowPrice = 600, nVipLimit = 3, nPlayerRemainCount = 1, nServerRemainCount = 20 });
         Assert.Equal("[s]1000[/s]", L(vip, "LabPrice"));
         Assert.Equal("600", L(vip, "LabPriceNow"));
         Assert.Equal("Icon_Gem", S(vip, "SprCurrency"));
         Assert.Equal("VIP 3", L(vip, "LabVip"));
         Assert.Equal(Color.red, T(vip, "LabVip").GetComponent<UILabel>().color);
         Assert.Equal("Left: 1 (server 20)", L(vip, "LabLimit"));
-        free.SetData(new SeckillMallGoods { nGoodsIndex = 10001, nPriceType = 51, nNowPrice = 5 });
+        free.SetData(new SeckillMallGoods { nGoodsIndex = 10001, nPriceType = (int)EMoneyList.EML_GOLD, nNowPrice = 5 });
         Assert.Equal("", L(free, "LabVip"));
 
         Item_CloudBuy cloud = Row<Item_CloudBuy>();

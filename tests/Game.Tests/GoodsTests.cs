@@ -14,7 +14,7 @@ public class GoodsTests
         Assert.Equal(35u, GameCurrency.GetCurrency(EMoneyList.ECOIN_MOYIN_GOLD));
         Assert.Equal(0u, GameCurrency.GetCurrency(EMoneyList.EML_SIGIL));
         Assert.Equal("Icon_MoYinGold", GameCurrency.GetCurrencyIcon((int)EMoneyList.ECOIN_MOYIN_GOLD));
-        Assert.Equal("Gem", UnitySingleton<GoodsManager>.Instance.GetGoodsName(GameCurrency.GetCurrencyGoodsIndex(52), false));
+        Assert.Equal("Gem", UnitySingleton<GoodsManager>.Instance.GetGoodsName(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_GEM), false));
         Assert.Null(UnitySingleton<GoodsManager>.Instance.GetGoods(99999));
     }
 

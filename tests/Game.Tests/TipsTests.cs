@@ -184,7 +184,7 @@ public class TipsTests
     {
         Global.ClearAllNeedGoodsMessageTip();
         int mark = ClientFixture.Mark;
-        UI.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(51), 0, null);
+        UI.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_GOLD), 0, null);
         Assert.True(ClientFixture.Logged(mark, "[NeedGoods] Not enough [FFFFFF]Gold[-]."));
         Assert.Equal("Gold.", Lab(Tip(UI_ID_NAME.UIGoodsTipNormal), "Mid/Panel/Lab_Desc"));
         UI.ShowNoGoodTip(10002, 3, "Need 3 stones");

@@ -237,7 +237,7 @@ public class WindowTests
     public void DarkLoadingHidesBarAndFadesBackgroundIn()
     {
         List<AppFunctionSwitch> fs = DataManager.AppConfig.functions;
-        fs.ForEach(f => { if (f.ID == 2002 || f.ID == 2003) f.Open = true; });
+        fs.ForEach(f => { if (f.ID == (int)FunctionCheckType.SPECIAL_LOADING || f.ID == (int)FunctionCheckType.SPECIA_LOADING_DARK) f.Open = true; });
         try
         {
             UILoading loading = new GameObject("UILoading").AddComponent<UILoading>();
@@ -247,7 +247,7 @@ public class WindowTests
             Assert.InRange(loading.transform.FindChild("Loading/bg").GetComponent<TweenAlpha>().alpha, 0.05f, 0.99f);
             Object.Destroy(loading.gameObject);
         }
-        finally { fs.ForEach(f => { if (f.ID == 2002 || f.ID == 2003) f.Open = false; }); }
+        finally { fs.ForEach(f => { if (f.ID == (int)FunctionCheckType.SPECIAL_LOADING || f.ID == (int)FunctionCheckType.SPECIA_LOADING_DARK) f.Open = false; }); }
     }
 
     [Fact]
