@@ -24,17 +24,17 @@ public class Item_SSInfo : MonoBehaviour {
     public static void CheckRed()
     {
         HaveRedTip = false;
-        List<SSInfoThis> replace = UnitySingleton<DataManager>.Instance.dogzConfig.dogzInfos;
+        List<SSInfoThis> ssConfigs = UnitySingleton<DataManager>.Instance.dogzConfig.dogzInfos;
         if (UnitySingleton<PlayerManager>.Instance.MainPlayer == null)
             return;
-        for (int i = 0; i < replace.Count; ++i)
+        for (int i = 0; i < ssConfigs.Count; ++i)
         {
-            ShenShouServerInfo dd = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSSInfos(replace[i].id);
+            ShenShouServerInfo serverInfo = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSSInfos(ssConfigs[i].id);
 
-            if (dd == null)
+            if (serverInfo == null)
                 continue;
             //未装备且解锁的可以给红点
-            if (dd.isUse == 0 && dd.isOpen == 1 && !UnitySingleton<PlayerManager>.Instance.MainPlayer.SSZZIsFull)
+            if (serverInfo.isUse == 0 && serverInfo.isOpen == 1 && !UnitySingleton<PlayerManager>.Instance.MainPlayer.SSZZIsFull)
             {
                 HaveRedTip = true;
             }
@@ -64,18 +64,18 @@ public class Item_SSInfo : MonoBehaviour {
         // Highlight is set before the server lookup so it is correct even when that lookup fails.
         SetCheck(UISSInfo.CurSSid);
         curSSI = null;
-        ShenShouServerInfo curSSi0 = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSSInfos(ThisSSID);
+        ShenShouServerInfo serverInfo = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSSInfos(ThisSSID);
         curSSi = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSSInfos(dInfo.id);
         // An entry without server data keeps its old grade text, widgets and hint, and curSSI
         // stays null.
-        if (curSSi0 == null)
+        if (serverInfo == null)
             return;
-        curSSI = curSSi0;
+        curSSI = serverInfo;
         // The shown grade is the base grade plus all equipped grades, e.g. base 3 with items of
         // grade 2 and 4 shows 9.
-        int isNum0 = GetAllEquipGrade(curSSi);
+        int equipGrade = GetAllEquipGrade(curSSi);
 
-        uiGrade.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(900130), dInfo.grade + isNum0);
+        uiGrade.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(900130), dInfo.grade + equipGrade);
 
         SetWidgetShow();
 
@@ -90,7 +90,7 @@ public class Item_SSInfo : MonoBehaviour {
     /// <returns></returns>
     int GetAllEquipGrade(ShenShouServerInfo ssi)
     {
-        int isNum = 0;
+        int totalGrade = 0;
 
         if (ssi.dicEquip.Count == 0)
         {
@@ -100,14 +100,14 @@ public class Item_SSInfo : MonoBehaviour {
         // slots add zero.
         for (int i = 1; i <= 5; ++i)
         {
-            int isNum0 = 0;
+            int slotGrade = 0;
             if (ssi.dicEquip.ContainsKey(i))
             {
-                isNum0 = ssi.dicEquip[i].EquipGrade;
+                slotGrade = ssi.dicEquip[i].EquipGrade;
             }
-            isNum += isNum0;
+            totalGrade += slotGrade;
         }
-        return isNum;
+        return totalGrade;
 
     }
 
