@@ -81,19 +81,19 @@ public class MyColor
 /// </summary>
 public class NMLoger : MySingleton<NMLoger> 
 {
-    static int test1 = 0;
-    static int test2 = 0;
+    static int initCount = 0;
+    static int readCount = 0;
 
     private Dictionary<string, string> logs = new Dictionary<string, string>();
     public void Init()
     {
-        // test1 counts Init calls and test2 counts reads of Logs. They differ when an Init is not
+        // initCount counts Init calls and readCount counts reads of Logs. They differ when an Init is not
         // matched by exactly one read of Logs, and then an error is logged if LOG.LogError is set.
-        if (NMLoger.test1 != NMLoger.test2 && LOG.LogError)
+        if (NMLoger.initCount != NMLoger.readCount && LOG.LogError)
         {
             Debug.LogError("有问题！赶快查！");
         }
-        NMLoger.test1++;
+        NMLoger.initCount++;
 
         // Clearing starts a new action, so keys from the previous one can be added again without
         // throwing.
@@ -104,7 +104,7 @@ public class NMLoger : MySingleton<NMLoger>
     {
         get
         {
-            NMLoger.test2++;
+            NMLoger.readCount++;
             return logs;
         }
     }
