@@ -92,13 +92,13 @@ public class Item_WorldBossInfo : MonoBehaviour
 		if (mbi.SpecialTimeActiveID != 0)
 		{
 			sprDeath.gameObject.SetActive(false);
-			int res = UnitySingleton<ActiveManager>.Instance.GetActiveNextTimeByDay(mbi.SpecialTimeActiveID);
+			int nextSeconds = UnitySingleton<ActiveManager>.Instance.GetActiveNextTimeByDay(mbi.SpecialTimeActiveID);
 			// A positive result is the seconds until the next timed appearance; zero or less shows
 			// the fixed status text.
-			if (res > 0)
+			if (nextSeconds > 0)
 			{
 				bTimeGo = true;
-				RefreshTime = Mathf.Abs(res);
+				RefreshTime = Mathf.Abs(nextSeconds);
 				labState.text = MySingleton<Helper>.Instance.SetLastTimeShow(RefreshTime);
 			}
 			else
@@ -235,10 +235,10 @@ public class Item_WorldBossInfo : MonoBehaviour
 					// stopping.
 					if (activeID != 0)
 					{
-						int res = UnitySingleton<ActiveManager>.Instance.GetActiveNextTimeByDay(activeID);
-						if (res > 0)
+						int nextSeconds = UnitySingleton<ActiveManager>.Instance.GetActiveNextTimeByDay(activeID);
+						if (nextSeconds > 0)
 						{
-							RefreshTime = Mathf.Abs(res);
+							RefreshTime = Mathf.Abs(nextSeconds);
 							labState.text = MySingleton<Helper>.Instance.SetLastTimeShow(RefreshTime);
 						}
 						else
