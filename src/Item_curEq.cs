@@ -56,10 +56,10 @@ public class Item_curEq : MonoBehaviour
         {
             // The item is fetched by id again; if it is no longer equipped the entry keeps its old
             // data.
-            SSEquipServer som = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSSUseEqInfoByID(EqThis);
-            if (som != null)
+            SSEquipServer wornEq = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetSSUseEqInfoByID(EqThis);
+            if (wornEq != null)
             {
-                SetData(som);
+                SetData(wornEq);
             }
         }
 
