@@ -47,13 +47,13 @@ public class Item_WorldLog : MonoBehaviour
 		if (labInfo != null)
 		{
 			// Only the "ShowMyGood" link reacts; clicks elsewhere on the text are ignored.
-			string name = labInfo.GetUrlAtPosition(UICamera.lastWorldPosition);
+			string url = labInfo.GetUrlAtPosition(UICamera.lastWorldPosition);
 			
-			if(string.IsNullOrEmpty(name))
+			if(string.IsNullOrEmpty(url))
 			{
 				return;
 			}
-			if (name.Equals("ShowMyGood") && gs != null)
+			if (url.Equals("ShowMyGood") && gs != null)
 			{
 			    UnitySingleton<UIManager>.Instance.ShowGoodsTip(gs, GoodsPosType.OtherDefault, null);
 			}
