@@ -69,20 +69,20 @@ public partial class NetManager : UnitySingleton<NetManager>, IManager
                         UIInvitation_2018_12_11.LMsg.num++;
                         // The new array holds the existing i + 1 entries plus one slot for the
                         // claim; with num = 3, i = 2 and the array has 4 slots.
-                        MyFriendsRebateInfo[] temp = new MyFriendsRebateInfo[i + 2];
+                        MyFriendsRebateInfo[] newData = new MyFriendsRebateInfo[i + 2];
                         for (int j = 0; j < i + 2; ++j)
                         {
                             // Only indices below i + 1 are copied; the last slot is filled just
                             // below.
                             if (j < i + 1)
-                                temp[j] = UIInvitation_2018_12_11.LMsg.data[j];
+                                newData[j] = UIInvitation_2018_12_11.LMsg.data[j];
                         }
-                        temp[i + 1] = new MyFriendsRebateInfo
+                        newData[i + 1] = new MyFriendsRebateInfo
                         {
                             seqid = data.seqid,
                             state = 1
                         };
-                        UIInvitation_2018_12_11.LMsg.data = temp;
+                        UIInvitation_2018_12_11.LMsg.data = newData;
                         break;
                     }
                 }
