@@ -42,11 +42,11 @@ public partial class Player
     {
         get
         {
-            int num = 0;
+            int assistCount = 0;
             foreach (ShenShouServerInfo info in ssInfos.Values)
                 if (info.isUse == 1)
-                    num++;
-            return num >= SSZZMaxNum;
+                    assistCount++;
+            return assistCount >= SSZZMaxNum;
         }
     }
 
