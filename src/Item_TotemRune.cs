@@ -54,14 +54,14 @@ public class Item_TotemRune : MonoBehaviour
         }
     }
     //显示锁
-    void ShowLock(int lockL)
+    void ShowLock(int lockLv)
     {
         // -1 keeps ShowEffect and GetCurRuneID callers from matching a locked slot to any rune.
         CurRuneID = -1;
         objLock.SetActive(true);
         objRed.SetActive(false);
         sprIcon.enabled = false;
-        labNameLv.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(103006), lockL);
+        labNameLv.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(103006), lockLv);
     }
 
     void OnClick()
