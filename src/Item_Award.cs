@@ -7,11 +7,11 @@ using scprotocol;
 public class Item_Award : MonoBehaviour
 {
 
-    private UILabel info;
-    private GameObject isGet;
+    private UILabel labInfo;
+    private GameObject objIsGet;
     private int curPointValue;
     private GameObject btnGet;
-    private GameObject isReach;
+    private GameObject objNotReach;
     private bool bInit;
     private int curNeedPoint;
     private bool IsRefreshAwardData;
@@ -33,9 +33,9 @@ public class Item_Award : MonoBehaviour
         if (bInit) return;
         bInit = true;
 
-        info = transform.FindChild("LabInfo").GetComponent<UILabel>();
-        isGet = transform.FindChild("IsGet").gameObject;
-        isReach = transform.FindChild("IsReach").gameObject;
+        labInfo = transform.FindChild("LabInfo").GetComponent<UILabel>();
+        objIsGet = transform.FindChild("IsGet").gameObject;
+        objNotReach = transform.FindChild("IsReach").gameObject;
         btnGet = transform.FindChild("Btn_GetReward").gameObject;
 
         for (int i = 0; i < 5; i++)
@@ -63,7 +63,7 @@ public class Item_Award : MonoBehaviour
         curNeedPoint = reSL.nTargetPoint;
         // The point total is read once here. The fixed-step refresh reuses this value.
         curPointValue = UnitySingleton<DataManager>.Instance.nCurTotalPoint;
-        info.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(900155), reSL.nTargetPoint);
+        labInfo.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(900155), reSL.nTargetPoint);
 
         // reSL.serverGoods must hold at least five entries. An index of 0 leaves that slot empty.
         for (int i = 0; i < 5; i++)
@@ -98,9 +98,9 @@ public class Item_Award : MonoBehaviour
         rewSL = UnitySingleton<DataManager>.Instance.GetSRewardListByPoint(curNeedPoint);
         // Below the target shows the not-reached mark. Reached and unclaimed shows the claim
         // button. isGet == 1 means claimed.
-        isReach.SetActive(curPointValue < rewSL.nTargetPoint);
+        objNotReach.SetActive(curPointValue < rewSL.nTargetPoint);
         btnGet.SetActive(curPointValue >= rewSL.nTargetPoint && rewSL.isGet < 1);
-        isGet.SetActive(rewSL.isGet == 1);
+        objIsGet.SetActive(rewSL.isGet == 1);
     }
 
     public void Hide()

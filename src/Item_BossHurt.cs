@@ -7,7 +7,7 @@ public class Item_BossHurt : MonoBehaviour
 {
     //----------control
     UILabel labHurt = null;
-    UILabel objRank = null;
+    UILabel labRank = null;
     UILabel labName = null;
     UISprite sprValue = null;
     //--------------process
@@ -24,7 +24,7 @@ public class Item_BossHurt : MonoBehaviour
         labName = transform.FindChild("Label_Name").GetComponent<UILabel>();
         labHurt = transform.FindChild("Label_Hurt").GetComponent<UILabel>();
         sprValue = transform.FindChild("SprHurt").GetComponent<UISprite>();
-        objRank = transform.FindChild("Label").GetComponent<UILabel>();
+        labRank = transform.FindChild("Label").GetComponent<UILabel>();
     }
 
     //---------method
@@ -34,7 +34,7 @@ public class Item_BossHurt : MonoBehaviour
         labName.text = string.Empty;
 		labHurt.text = string.Empty;
 		sprValue.fillAmount = 0f;
-        objRank.gameObject.SetActive(false);
+        labRank.gameObject.SetActive(false);
     }
 
     public void SetData(MyTradeBossInfo tbInfo,int maxScore)
@@ -54,11 +54,11 @@ public class Item_BossHurt : MonoBehaviour
         labHurt.text = tbInfo.rolescore + string.Empty;
         // The local player's own row is drawn in yellow, others in white.
         labName.color = tbInfo.roleID != UnitySingleton<PlayerManager>.Instance.MainPlayerID ? Color.white : Color.yellow;
-        objRank.color = labName.color;
+        labRank.color = labName.color;
         // Fill is score over maxScore, e.g. 250 of 1000 gives 0.25; a zero maxScore would divide
         // by zero.
         sprValue.fillAmount = 1f * tbInfo.rolescore / maxScore;
-        objRank.gameObject.SetActive(true);
+        labRank.gameObject.SetActive(true);
     }
 
     /// <summary>
@@ -71,8 +71,8 @@ public class Item_BossHurt : MonoBehaviour
         labName.text = UnitySingleton<DataManager>.Instance.GetPlayerNameInWorldBoss(pID);
         labHurt.text = hurt + string.Empty;
         labName.color = pID != UnitySingleton<PlayerManager>.Instance.MainPlayerID ? Color.white : Color.yellow;
-        objRank.color = labName.color;
+        labRank.color = labName.color;
         sprValue.fillAmount = sliValue;
-        objRank.gameObject.SetActive(true);
+        labRank.gameObject.SetActive(true);
     }
 }
