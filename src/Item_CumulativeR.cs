@@ -9,7 +9,7 @@ using scprotocol;
 public class Item_CumulativeR : MonoBehaviour
 {
     private bool isGet;
-    private uint NRecharge;
+    private uint nNeedRecharge;
     private UILabel labInfo;
     private int aumulativeID;
     private GameObject objGet;
@@ -41,7 +41,7 @@ public class Item_CumulativeR : MonoBehaviour
         aumulativeID = ai.nID;
         objIsGet.SetActive(ai.flag == 1);
         isGet = ai.flag == 1;
-        NRecharge = ai.nNeedRecharge;
+        nNeedRecharge = ai.nNeedRecharge;
         // Exactly one of the claim and recharge buttons shows, or neither once claimed. The claim
         // button needs the threshold reached and the reward not yet taken.
         objGet.SetActive(nowRecharge >= ai.nNeedRecharge && ai.flag != 1);
@@ -58,8 +58,8 @@ public class Item_CumulativeR : MonoBehaviour
         }
         // Green when the threshold is met, red otherwise. Current 300 with 500 needed gives
         // "[ff0000]300/500[-]".
-        string str=strColor + nowRecharge + "/" + ai.nNeedRecharge + "[-]";
-        labInfo.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(502200), str);
+        string strProgress=strColor + nowRecharge + "/" + ai.nNeedRecharge + "[-]";
+        labInfo.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(502200), strProgress);
         // nGoodsIndex and nGoodsCount must each hold at least five entries. An index of 0 leaves
         // that reward slot empty.
         for (int i = 0; i < 5; i++)
@@ -99,10 +99,10 @@ public class Item_CumulativeR : MonoBehaviour
     /// </summary>
     public void SetNewRecharNum(uint nowRecharge) {
         objIsGet.SetActive(isGet);
-        objGet.SetActive(nowRecharge >= NRecharge && !isGet);
-        objRecharge.SetActive(nowRecharge < NRecharge);
+        objGet.SetActive(nowRecharge >= nNeedRecharge && !isGet);
+        objRecharge.SetActive(nowRecharge < nNeedRecharge);
         string strColor = string.Empty;
-        if (nowRecharge >= NRecharge)
+        if (nowRecharge >= nNeedRecharge)
         {
             strColor = "[96ff00]";
         }
@@ -110,8 +110,8 @@ public class Item_CumulativeR : MonoBehaviour
         {
             strColor = "[ff0000]";
         }
-        string str = strColor + nowRecharge + "/" + NRecharge + "[-]";
-        labInfo.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(502200), str);
+        string strProgress = strColor + nowRecharge + "/" + nNeedRecharge + "[-]";
+        labInfo.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(502200), strProgress);
     }
 
     public void Hide()

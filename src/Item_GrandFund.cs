@@ -64,9 +64,9 @@ public class Item_GrandFund : MonoBehaviour
     public void SetBtnState()
     {
         // 已领取的数量
-        int targetFundTotal = UnitySingleton<DataManager>.Instance.GetGrandFundGetedGemNum(myLevel);
+        int claimedFundTotal = UnitySingleton<DataManager>.Instance.GetGrandFundGetedGemNum(myLevel);
         // 剩余没领取的数量
-        int numRemainFund = TotalGem - targetFundTotal;
+        int numRemainFund = TotalGem - claimedFundTotal;
         // 设置显示数量
         if (numRemainFund == 0)
         {
@@ -92,9 +92,9 @@ public class Item_GrandFund : MonoBehaviour
             // Example with TotalGem 500. Nothing claimed shows the get button. 200 claimed shows
             // the replacement button with 300. 500 claimed shows the claimed mark.
             objIsGet.SetActive(numRemainFund <= 0);
-            btnGet.SetActive(targetFundTotal == 0);
+            btnGet.SetActive(claimedFundTotal == 0);
             objCannotGet.SetActive(false);
-            objZJGet.SetActive(targetFundTotal > 0 && numRemainFund > 0);
+            objZJGet.SetActive(claimedFundTotal > 0 && numRemainFund > 0);
         }
     }
 

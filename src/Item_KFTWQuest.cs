@@ -46,10 +46,10 @@ public class Item_KFTWQuest : MonoBehaviour {
 
     public void SendGo()
     {
-        MSGC2S_LEAGUE_WAR_MOVE_TO_NPC nMSG = new MSGC2S_LEAGUE_WAR_MOVE_TO_NPC();
+        MSGC2S_LEAGUE_WAR_MOVE_TO_NPC msg = new MSGC2S_LEAGUE_WAR_MOVE_TO_NPC();
         // ID from the last Show; 0 if Show never ran.
-        nMSG.nNPCID = (uint)CurrIndex;
-        UnitySingleton<NetManager>.Instance.SendMsg(nMSG);
+        msg.nNPCID = (uint)CurrIndex;
+        UnitySingleton<NetManager>.Instance.SendMsg(msg);
     }
 
     public void Hide()

@@ -37,16 +37,16 @@ public class Item_MinServer : MonoBehaviour
         if (info == null)
             return;
         name = "MinServer" + info.zoneid;
-        string str = string.Empty;
+        string strTag = string.Empty;
         if (info.state == 0)
         {
-            str = DataManager.Instance.GetString(150027);
+            strTag = DataManager.Instance.GetString(150027);
         }
         else if (info.sign != 0)
         {
-            str = DataManager.Instance.GetString(150028 + info.sign);
+            strTag = DataManager.Instance.GetString(150028 + info.sign);
         }
-        labname.text = info.szName + str;
+        labname.text = info.szName + strTag;
         spState.spriteName = Helper.GetServerStateSprite(info.state);
         for (int i = 0; i < 3; i++)
         {

@@ -58,11 +58,11 @@ public class Item_RideJP : MonoBehaviour
 		{
 			errorType = 2;
 		}
-		int num = (showType == 1) ? UnitySingleton<PlayerManager>.Instance.MainPlayer.GetRideSoulNum(rs.SoulID) : UnitySingleton<PlayerManager>.Instance.MainPlayer.GetGenieSoulNum(rs.SoulID);
-		labNum.text = num + "/" + rs.MaxUseNum;
+		int curUseNum = (showType == 1) ? UnitySingleton<PlayerManager>.Instance.MainPlayer.GetRideSoulNum(rs.SoulID) : UnitySingleton<PlayerManager>.Instance.MainPlayer.GetGenieSoulNum(rs.SoulID);
+		labNum.text = curUseNum + "/" + rs.MaxUseNum;
 		// For example, 3 uses out of a maximum of 10 shows "3/10" and sets the bar to 0.3.
-		barNum.value = (float)num / rs.MaxUseNum;
-		if (num >= rs.MaxUseNum)
+		barNum.value = (float)curUseNum / rs.MaxUseNum;
+		if (curUseNum >= rs.MaxUseNum)
 		{
 			errorType = 1;
 			strErrorTip = UnitySingleton<DataManager>.Instance.GetString(501413);
@@ -77,7 +77,7 @@ public class Item_RideJP : MonoBehaviour
 			}
 			else
 			{
-				_setPropertyInfo(rs.proList, num);
+				_setPropertyInfo(rs.proList, curUseNum);
 			}
 		}
 		else if (rs.NeedGenieEvoID > 0 && !UnitySingleton<PlayerManager>.Instance.MainPlayer.GenieEvoIsUnlock(rs.NeedGenieEvoID))
@@ -89,7 +89,7 @@ public class Item_RideJP : MonoBehaviour
 		}
 		else
 		{
-			_setPropertyInfo(rs.proList, num);
+			_setPropertyInfo(rs.proList, curUseNum);
 		}
 		base.gameObject.SetActive(true);
 	}

@@ -31,9 +31,9 @@ public class Item_RoleProHelp : MonoBehaviour
 		{
 			if (gbpi.isFloat == 1)
 			{
-				float num = gbpi.FloatScale * UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerFightPropertyF(gbpi.ServerAddID);
+				float fValue = gbpi.FloatScale * UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerFightPropertyF(gbpi.ServerAddID);
 				// P1 multiplies by 100 and keeps one decimal, so 0.125 shows as 12.5%.
-				labValue.text = ((gbpi.ShowPercent != 1) ? num.ToString() : num.ToString("P1"));
+				labValue.text = ((gbpi.ShowPercent != 1) ? fValue.ToString() : fValue.ToString("P1"));
 			}
 			else
 			{
@@ -46,8 +46,8 @@ public class Item_RoleProHelp : MonoBehaviour
 			labValue.text += "-";
 			if (gbpi.isFloat == 1)
 			{
-				float num2 = gbpi.FloatScale * UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerFightPropertyF(gbpi.ServerAddID2);
-				labValue.text += ((gbpi.ShowPercent != 1) ? num2.ToString() : num2.ToString("P1"));
+				float fValue2 = gbpi.FloatScale * UnitySingleton<PlayerManager>.Instance.MainPlayer.GetPlayerFightPropertyF(gbpi.ServerAddID2);
+				labValue.text += ((gbpi.ShowPercent != 1) ? fValue2.ToString() : fValue2.ToString("P1"));
 			}
 			else
 			{
