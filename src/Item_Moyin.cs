@@ -5,7 +5,7 @@ using System.Collections.Generic;
 public class Item_MoyinList : MonoBehaviour {
     bool bInit = false;
     GoodsPosType thisGpt;
-    Item_Good[] Item_myPeiS;
+    Item_Good[] cells;
 
     public int ItemMaxNum = 0;
 
@@ -16,12 +16,12 @@ public class Item_MoyinList : MonoBehaviour {
         bInit = true;
         // The array is sized once, on first use, so InitMaxNum must run before the first SetData
         // or Hide. Later count changes are not picked up.
-        Item_myPeiS = new Item_Good[ItemMaxNum];
+        cells = new Item_Good[ItemMaxNum];
         for (int i = 0; i < ItemMaxNum; i++)
         {
             // Children are named with a 1-based suffix, Item_myMoy_1 upward.
-            Item_myPeiS[i] = transform.FindChild("Item_myMoy_" + (i + 1)).GetComponent<Item_Good>();
-            Item_myPeiS[i].Init(thisGpt, true);
+            cells[i] = transform.FindChild("Item_myMoy_" + (i + 1)).GetComponent<Item_Good>();
+            cells[i].Init(thisGpt, true);
         }
     }
 
@@ -44,18 +44,18 @@ public class Item_MoyinList : MonoBehaviour {
                 //找不到也显示空，分解之后没有这个物品也会请求一次
                 if (UnitySingleton<PlayerManager>.Instance.MainPlayer.GetGoods(molList[i].ID) == null)
                 {
-                    Item_myPeiS[i].ShowEmpty(null);
+                    cells[i].ShowEmpty(null);
                     continue;
                 }
                 // The object name carries the charm ID so the cell can be found by ID.
-                Item_myPeiS[i].gameObject.name = "Item_Goods" + molList[i].ID;
-                Item_myPeiS[i].SetData(molList[i], molList[i].Amount, false);
-                Item_myPeiS[i].SetMoYinGoodsData(molList[i].GoodIndex, 0,(int)molList[i].ID);
+                cells[i].gameObject.name = "Item_Goods" + molList[i].ID;
+                cells[i].SetData(molList[i], molList[i].Amount, false);
+                cells[i].SetMoYinGoodsData(molList[i].GoodIndex, 0,(int)molList[i].ID);
             }
                 //背包物品没有的显示空
             else
             {
-                Item_myPeiS[i].ShowEmpty(null);
+                cells[i].ShowEmpty(null);
             }
         }
     }
@@ -66,7 +66,7 @@ public class Item_MoyinList : MonoBehaviour {
         InitComponent();
         for (int i = 0; i < ItemMaxNum; i++)
         {
-            Item_myPeiS[i].ShowEmpty(null);
+            cells[i].ShowEmpty(null);
         }
     }
 
@@ -164,24 +164,24 @@ public class Item_MoyinQHAdd : MonoBehaviour
         icon_Next = transform.FindChild("Icon_Next").gameObject;
     }
 
-    public void Show(bool bMax,int type, int be, int af)
+    public void Show(bool bMax,int type, int curValue, int nextValue)
     {
         Init();
         // All labels are cleared first so text from an earlier call does not remain in the other
         // mode.
         BaseHide();
-        lab_Des.text = UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(type, be);
+        lab_Des.text = UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(type, curValue);
         // At max level the current value is repeated in the max label and no next value or arrow
         // is shown.
         if(bMax)
         {           
-            lab_Max.text = UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(type, be);
+            lab_Max.text = UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(type, curValue);
         }
         else
         {
             // The next value is shown as a raw number, not run through the format used for the
             // current value.
-            lab_Next.text = af.ToString();
+            lab_Next.text = nextValue.ToString();
             icon_Next.SetActive(true);
         }
         gameObject.SetActive(true);
@@ -617,13 +617,13 @@ public class UIMoyinFJ : MonoBehaviour
         msgData.sum = wantFJList.Count;
         // The array length equals the list count. A zero ID leaves its slot at the default value
         // 0.
-        uint[] uints = new uint[msgData.sum];
+        uint[] goodsIDs = new uint[msgData.sum];
         for(int index = 0;index < wantFJList.Count;index++)
         {
             if (wantFJList[index] > 0)
-                uints[index] = wantFJList[index];
+                goodsIDs[index] = wantFJList[index];
         }
-        msgData.data = uints;
+        msgData.data = goodsIDs;
         UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msgData));
         
     }
