@@ -36,9 +36,7 @@ public class Item_CloudBuy : MonoBehaviour
         DateTime time = Helper.GetServerUTCTime((Int64)cbli.rewardtime*1000);
         labTime.text = time.ToString("yyyy-MM-dd HH:mm:ss");
 
-        long value = cbli.specount;
-
-        itemBigReward.SetData(GoodsManager.Instance.GetGoods((int)cbli.speindex), value);                      
+        itemBigReward.SetData(GoodsManager.Instance.GetGoods((int)cbli.speindex), cbli.specount);
     }
 
     public void Hide()

@@ -27,8 +27,7 @@ public class Item_MinServer : MonoBehaviour
     public void SetData(int zoneid)
     {
         Init();
-        var record = LoginInfo.GetServerInfo(zoneid);
-        SetData(record);
+        SetData(LoginInfo.GetServerInfo(zoneid));
     }
 
     public void SetData(ServerInfo info)
