@@ -71,11 +71,11 @@ public class Item_GrandFund : MonoBehaviour
         if (numRemainFund == 0)
         {
             // Once fully claimed, the icon shows the whole TotalGem again rather than 0.
-            item.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(GameCurrency.GetCurrencyGoodsIndex(53)), TotalGem);
+            item.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_COUPONS)), TotalGem);
         }
         else
         {
-            item.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(GameCurrency.GetCurrencyGoodsIndex(53)), numRemainFund);
+            item.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_COUPONS)), numRemainFund);
         }
 
         // 如果没有购买或者不能达到领取等级
