@@ -453,9 +453,9 @@ public class UIMoyinFJ : MonoBehaviour
         MaxItemLine = myMoYinShowList.Count % OneLineCount != 0 ? (myMoYinShowList.Count / OneLineCount + 1) : myMoYinShowList.Count / OneLineCount;
         // At least five lines are laid out, so the five pooled rows always fill the view and the
         // spare ones show empty cells.
-        if(MaxItemLine < 5)
+        if(MaxItemLine < MaxItemNum)
         {
-            MaxItemLine = 5;
+            MaxItemLine = MaxItemNum;
         }
         ShowUIListData();
         
@@ -726,9 +726,9 @@ public class UIMoyinJP : MonoBehaviour
         uiWrap.maxIndex = 0;
         // With more than five entries only the first five are bound now; the rest are bound as
         // rows wrap in OnInitializeItem.
-        if (showList.Count > 5)
+        if (showList.Count > MaxItemSkillNum)
         {
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < MaxItemSkillNum; i++)
             {
                 item_MoyinJP[i].Show(showList[i]);
                 item_MoyinJP[i].transform.localPosition = new Vector3(0, -uiWrap.itemSize * i, 0);
@@ -736,7 +736,7 @@ public class UIMoyinJP : MonoBehaviour
         }
         else
         {
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < MaxItemSkillNum; i++)
             {
                 item_MoyinJP[i].transform.localPosition = new Vector3(0, -uiWrap.itemSize * i, 0);
                 if (i >= showList.Count)
@@ -783,7 +783,7 @@ public class UIMoyinJP : MonoBehaviour
     {
         // Rebinds the five pooled rows to the lines they stand at (laid out by SetMySkillUIData,
         // moved by the wrap content), wherever the list is scrolled to.
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < MaxItemSkillNum; i++)
         {
             OnInitializeItem(item_MoyinJP[i].gameObject, i, (int)System.Math.Round(item_MoyinJP[i].transform.localPosition.y / uiWrap.itemSize));
         }
