@@ -64,18 +64,18 @@ public class Item_GrandFund : MonoBehaviour
     public void SetBtnState()
     {
         // 已领取的数量
-        int targetFundTotal = UnitySingleton<DataManager>.Instance.GetGrandFundGetedGemNum(myLevel);
+        int claimedFundTotal = UnitySingleton<DataManager>.Instance.GetGrandFundGetedGemNum(myLevel);
         // 剩余没领取的数量
-        int numRemainFund = TotalGem - targetFundTotal;
+        int numRemainFund = TotalGem - claimedFundTotal;
         // 设置显示数量
         if (numRemainFund == 0)
         {
             // Once fully claimed, the icon shows the whole TotalGem again rather than 0.
-            item.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(GameCurrency.GetCurrencyGoodsIndex(53)), TotalGem);
+            item.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_COUPONS)), TotalGem);
         }
         else
         {
-            item.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(GameCurrency.GetCurrencyGoodsIndex(53)), numRemainFund);
+            item.SetData(UnitySingleton<GoodsManager>.Instance.GetGoods(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_COUPONS)), numRemainFund);
         }
 
         // 如果没有购买或者不能达到领取等级
@@ -92,9 +92,9 @@ public class Item_GrandFund : MonoBehaviour
             // Example with TotalGem 500. Nothing claimed shows the get button. 200 claimed shows
             // the replacement button with 300. 500 claimed shows the claimed mark.
             objIsGet.SetActive(numRemainFund <= 0);
-            btnGet.SetActive(targetFundTotal == 0);
+            btnGet.SetActive(claimedFundTotal == 0);
             objCannotGet.SetActive(false);
-            objZJGet.SetActive(targetFundTotal > 0 && numRemainFund > 0);
+            objZJGet.SetActive(claimedFundTotal > 0 && numRemainFund > 0);
         }
     }
 
