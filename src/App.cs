@@ -126,9 +126,9 @@ public class App : UnitySingleton<App>, IManager
         // otherwise NGGPad stays null.
         if (DataManager.AppConfig.FunctionCanUse(1001))
         {
-            GameObject b = null;
-            InitBaseObject( ref b, "NGGameSDK", true);
-            NGGPad = b.AddComponent<NGGameSDK>();
+            GameObject goSDK = null;
+            InitBaseObject( ref goSDK, "NGGameSDK", true);
+            NGGPad = goSDK.AddComponent<NGGameSDK>();
         }
     }
  

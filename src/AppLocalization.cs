@@ -48,14 +48,14 @@ public class AppLocalization
         return beOwned.IndexOf(str) >= 0;
     }
 
-	public static void SetLanguage(string s)
+	public static void SetLanguage(string language)
 	{
-		Localization = s;
+		Localization = language;
 		// An empty language is saved as "0", since an empty saved value means nothing was chosen.
-		if (s == string.Empty) {
-			s = "0";
+		if (language == string.Empty) {
+			language = "0";
 		}
-		LocalSetting.SetString(LKey,s);
+		LocalSetting.SetString(LKey,language);
 	}
 	/// <summary>
 	/// 选择默认
@@ -208,11 +208,11 @@ public class AppLocalization
 		App.Instance.StartCoroutine  (AssetBundleManager.loader.LoadData ("localization", OnInit));
 	}
 	
-	static void OnInit(Object[] oo)
+	static void OnInit(Object[] assets)
 	{
 
-		for (int i = 0; i < oo.Length; i++) {
-			localization_assets [oo [i].name] = (oo [i] as DataLocalization).asstes;
+		for (int i = 0; i < assets.Length; i++) {
+			localization_assets [assets [i].name] = (assets [i] as DataLocalization).asstes;
 		}
 		// Builds the set of asset names that have a version for the current language.
 		string keyName = "localization_"+Localization;

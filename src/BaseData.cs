@@ -73,24 +73,24 @@ public class BaseData
             {
                 if (_config.baseList[i].ConfigID == configID)
                 {
-                    var _temp = _config.baseList[i];
-                    appType = (APPType)_temp.AppType;
-                    appNetType = (APPNetType)_temp.AppNetType;
-                    appSDKType = (APPSDKType)_temp.SDKType;
-                    URLAppConfig = _temp.AppConfigUrl;
+                    var _baseInfo = _config.baseList[i];
+                    appType = (APPType)_baseInfo.AppType;
+                    appNetType = (APPNetType)_baseInfo.AppNetType;
+                    appSDKType = (APPSDKType)_baseInfo.SDKType;
+                    URLAppConfig = _baseInfo.AppConfigUrl;
 
-                    SDKPlatform = _temp.SDKPlatform;
+                    SDKPlatform = _baseInfo.SDKPlatform;
                     // Example: ".../AppConfig.xml" becomes ".../AppConfig_Notice.xml".
-                    NoticeConfigURL = _temp.AppConfigUrl.Replace(".xml", "_Notice.xml");
-                    DeviceInfoURL = _temp.DeviceInfoURL;
-                    PlatformRechargeType = _temp.PlatformRechargeType;
+                    NoticeConfigURL = _baseInfo.AppConfigUrl.Replace(".xml", "_Notice.xml");
+                    DeviceInfoURL = _baseInfo.DeviceInfoURL;
+                    PlatformRechargeType = _baseInfo.PlatformRechargeType;
 
                     // 后台对域名的解析有冲突，导致部分配置功能失效。现修改头文件解析方式
                     int index = 0;
-                    for (int i2 = 0; i2 < 3; i2++)
+                    for (int j = 0; j < 3; j++)
                     {
                         int start = index <= 0 ? 0 : index + 1;
-                        index = _temp.AppConfigUrl.IndexOf('/', start);
+                        index = _baseInfo.AppConfigUrl.IndexOf('/', start);
                     }
                     // The part after that slash is joined to the backup domain, so
                     // "path/AppConfig.xml" follows BackYuMing.
@@ -105,32 +105,32 @@ public class BaseData
 
                     // Log level: 0 turns all logging off, 1 errors only, 2 everything; other
                     // values leave the current flags.
-                    if (_temp.Log == 0)
+                    if (_baseInfo.Log == 0)
                     {
                         LOG.Log = false;
                         LOG.LogError = false;
                     }
-                    else if (_temp.Log == 1)
+                    else if (_baseInfo.Log == 1)
                     {
                         LOG.Log = false;
                         LOG.LogError = true;
                     }
-                    else if (_temp.Log == 2)
+                    else if (_baseInfo.Log == 2)
                     {
                         LOG.Log = true;
                         LOG.LogError = true;
                     }
 					
 					//sdk
-					SDKManager.channelID = _temp.ChannelID;
-                    SDKManager.TokenURL = _temp.TokenURL;
+					SDKManager.channelID = _baseInfo.ChannelID;
+                    SDKManager.TokenURL = _baseInfo.TokenURL;
 					//腾讯广点通
-					SDKManager.gm_cid = _temp.TT_cid;
-					SDKManager.uwid = _temp.TT_uwid;
-					TTSDK.AccountURL = _temp.AccountURL;
-					NetManager.GameServer = _temp.GameServer;
+					SDKManager.gm_cid = _baseInfo.TT_cid;
+					SDKManager.uwid = _baseInfo.TT_uwid;
+					TTSDK.AccountURL = _baseInfo.AccountURL;
+					NetManager.GameServer = _baseInfo.GameServer;
 
-                    _temp = null;
+                    _baseInfo = null;
                     return;
 
                 }

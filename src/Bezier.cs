@@ -38,14 +38,14 @@ public class Bezier
     /// <summary>
     /// Uses a fixed world direction for the sideways offset, so axis and OffsetDir are ignored.
     /// </summary>
-    public Bezier(Vector3 startPosition, Vector3 endPosition, float speed, Vector2 MidOffset,HelperCurve.OffsetDirection od)
+    public Bezier(Vector3 startPosition, Vector3 endPosition, float speed, Vector2 MidOffset,HelperCurve.OffsetDirection offsetDirection)
     {
         bezStartPosition = startPosition;
         bezEndPosition = endPosition;
 
         this.speed = speed;
         this.MidOffset = MidOffset;
-        offsetDirection = od;
+        this.offsetDirection = offsetDirection;
         Reset();
     }
 

@@ -7,7 +7,7 @@ public class HelperTips : MonoBehaviour
 {
     string data;
     int step;
-    float temp;
+    float elapsed;
 
     bool bInit;
 
@@ -30,12 +30,12 @@ public class HelperTips : MonoBehaviour
     {
         if (bInit)
         {
-            temp += Time.deltaTime;
+            elapsed += Time.deltaTime;
 
-            if (temp > 0.3f)
+            if (elapsed > 0.3f)
             {
                 SetStep();
-                temp = 0f;
+                elapsed = 0f;
             }
         }
     }
@@ -74,7 +74,7 @@ public class HelperTips : MonoBehaviour
         // Cycling stops when disabled and resumes only after SetTips is called again.
         bInit = false;
         data = string.Empty;
-        temp = 0f;
+        elapsed = 0f;
         step = 0;
     }
 }
