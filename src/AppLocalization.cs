@@ -181,8 +181,7 @@ public class AppLocalization
 		{
 			// Added even when the object has no UIAtlas; a null entry would break later name
 			// lookups.
-			UIAtlas at = go.GetComponent<UIAtlas>();
-			my_atlas.Add(at);
+			my_atlas.Add(go.GetComponent<UIAtlas>());
 		}
 	}
 	//---查找方法---

@@ -106,9 +106,7 @@ public class Global
 	{
 		if (messageList.Count > 0)
 		{
-			MyMessageInfo one = new MyMessageInfo();
-			one = messageList[0];
-			return one;
+			return messageList[0];
 		}
 		return null;
 
@@ -150,9 +148,7 @@ public class Global
 	{
 		if (messageNeedGoodsList.Count > 0)
 		{
-            MyMessageNeedGoodsInfo one = new MyMessageNeedGoodsInfo();
-			one = messageNeedGoodsList[0];
-			return one;
+			return messageNeedGoodsList[0];
 		}
 		return null;
 
