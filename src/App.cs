@@ -316,7 +316,7 @@ public class App : UnitySingleton<App>, IManager
         }
         // Only screens wider than 1600 pixels are resized; smaller ones keep their native
         // resolution.
-        if (_width > 1600)
+        if (_width > CONST.SCREEN_W_MAX)
         {
             Helper.GetNormalScreen(ref _width, ref _height);
             Screen.SetResolution(_width, _height, true);
