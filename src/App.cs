@@ -126,9 +126,9 @@ public class App : UnitySingleton<App>, IManager
         // otherwise NGGPad stays null.
         if (DataManager.AppConfig.FunctionCanUse(1001))
         {
-            GameObject b = null;
-            InitBaseObject( ref b, "NGGameSDK", true);
-            NGGPad = b.AddComponent<NGGameSDK>();
+            GameObject goSDK = null;
+            InitBaseObject( ref goSDK, "NGGameSDK", true);
+            NGGPad = goSDK.AddComponent<NGGameSDK>();
         }
     }
  
@@ -316,7 +316,7 @@ public class App : UnitySingleton<App>, IManager
         }
         // Only screens wider than 1600 pixels are resized; smaller ones keep their native
         // resolution.
-        if (_width > 1600)
+        if (_width > CONST.SCREEN_W_MAX)
         {
             Helper.GetNormalScreen(ref _width, ref _height);
             Screen.SetResolution(_width, _height, true);
