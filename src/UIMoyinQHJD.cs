@@ -43,22 +43,21 @@ public class UIMoyinQHJD : MonoBehaviour
     private void ShowData()
     {
         labDes.text = string.Empty;
-        // Despite the name this is the sum of all slot levels; for example levels 3, 5 and 2 give
-        // 10.
-        uint myMinLv = 0;
+        // The sum of all slot levels; for example levels 3, 5 and 2 give 10.
+        uint sumLv = 0;
         for (EQUIP_MOYINPOS i = EQUIP_MOYINPOS.MOYIN_POS_WEAPON; i < EQUIP_MOYINPOS.MOYIN_POS_SIZE; ++i)
         {
-            myMinLv += UnitySingleton<PlayerManager>.Instance.MainPlayer.GetMoYinPosLvByPos((uint)i);
+            sumLv += UnitySingleton<PlayerManager>.Instance.MainPlayer.GetMoYinPosLvByPos((uint)i);
         }
         UpgradeActCondition MoyinActCon = new UpgradeActCondition();
         UpgradeActCondition MoyinNextActCon = new UpgradeActCondition();
         // Returns the tier reached and fills the next tier through the ref argument.
-        MoyinActCon = UnitySingleton<DataManager>.Instance.GetMoYinUpgradeAct((int)myMinLv, ref MoyinNextActCon);
+        MoyinActCon = UnitySingleton<DataManager>.Instance.GetMoYinUpgradeAct((int)sumLv, ref MoyinNextActCon);
         string zengjiastr = string.Empty;
         // No tier reached yet: only the current total and the next tier's bonuses are shown.
         if (MoyinActCon.NeedValue == 0 && MoyinNextActCon.NeedValue != 0)
         {
-            zengjiastr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532620), myMinLv);
+            zengjiastr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532620), sumLv);
             string xiayigeStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532619), string.Format(UnitySingleton<DataManager>.Instance.GetString(532618), MoyinNextActCon.NeedValue));
             string NextAddStr = string.Empty;
             for (int i = 0; i < MoyinNextActCon.Property.Count; i++)
@@ -84,7 +83,7 @@ public class UIMoyinQHJD : MonoBehaviour
                 }
                 AddStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(MoyinActCon.Property[i].Type, MoyinActCon.Property[i].Value);
             }
-            string nowLvStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532620), myMinLv); ;
+            string nowLvStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532620), sumLv); ;
             string wantLvAddStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532619), string.Format(UnitySingleton<DataManager>.Instance.GetString(532618), MoyinNextActCon.NeedValue));
             string wantStr = string.Empty;
             for (int i = 0; i < MoyinNextActCon.Property.Count; i++)
@@ -110,7 +109,7 @@ public class UIMoyinQHJD : MonoBehaviour
                 }
                 AddStr += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(MoyinActCon.Property[i].Type, MoyinActCon.Property[i].Value);
             }
-            string nowLvStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532620), myMinLv); ;
+            string nowLvStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532620), sumLv); ;
             string wantLvAddStr = string.Format(UnitySingleton<DataManager>.Instance.GetString(532619), UnitySingleton<DataManager>.Instance.GetString(532621));
             labDes.text = zengjiastr + "\n" + AddStr + "\n" + nowLvStr + wantLvAddStr;
         }

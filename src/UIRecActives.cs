@@ -13,7 +13,7 @@ namespace Games.Cost
         public static bool bDayCumuRed, bTCumuRed, bDayCostRed, bTCostRed;
         public static bool IsRefreshUI;
         UIRecAcitve_Type curType;
-        int shown;
+        int shownCount;
 
         public static MSGS2C_PRE_CUMUINFO GetMsg(UIRecAcitve_Type type)
         {
@@ -65,9 +65,9 @@ namespace Games.Cost
             int count = msg == null ? 0 : msg.data.Length;
             for (int i = 0; i < count; i++)
                 transform.FindChild("Grid/Item_CR" + i).GetComponent<Item_CumulativeR>().SetData(msg.data[i], msg.nCurValue);
-            for (int i = count; i < shown; i++)
+            for (int i = count; i < shownCount; i++)
                 transform.FindChild("Grid/Item_CR" + i).GetComponent<Item_CumulativeR>().Hide();
-            shown = count;
+            shownCount = count;
         }
 
         public void Hide()

@@ -12,7 +12,7 @@ public class UIRevelry : MonoBehaviour
     private const int MaxActiveItemNum = 5;
     public static MSGS2C_MC_AQUEST_LIST RevelryMsg = new MSGS2C_MC_AQUEST_LIST();
     public static bool HaveRevelryRedTip = false;
-    private static int count = 0;
+    private static int curPoint = 0;
 
     //上部分
     private List<RewardServerList> showAwardList = new List<RewardServerList>();
@@ -120,7 +120,7 @@ public class UIRevelry : MonoBehaviour
         //活动时间
         SetBaseData();
 
-        // Sort reads count, so SetBaseData must run first. showAwardList refers to DataManager's
+        // Sort reads curPoint, so SetBaseData must run first. showAwardList refers to DataManager's
         // SerRewardList, so that list is reordered in place.
         showAwardList.Sort(Sort);
 
@@ -146,13 +146,13 @@ public class UIRevelry : MonoBehaviour
         showActiveList = UnitySingleton<DataManager>.Instance.SerActiveList;
 
         // Static, because Sort uses it as the player's current points.
-        count = UnitySingleton<DataManager>.Instance.nCurTotalPoint;
-        curCount.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(900151), count);
+        curPoint = UnitySingleton<DataManager>.Instance.nCurTotalPoint;
+        curCount.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(900151), curPoint);
     }
 
     /// <summary>
     /// Order: unclaimed and reached by ascending target, then unclaimed and unreached by ascending
-    /// target, then claimed (isGet 1) by ascending target. With count 50, targets 30 and 80
+    /// target, then claimed (isGet 1) by ascending target. With curPoint 50, targets 30 and 80
     /// unclaimed and 10 claimed sort as 30, 80, 10.
     /// </summary>
     private int Sort(RewardServerList reSLA, RewardServerList reSLB)
@@ -161,16 +161,16 @@ public class UIRevelry : MonoBehaviour
             return 0;
         if (reSLA.isGet == 0 && reSLB.isGet == 0)
         {
-            if (reSLA.nTargetPoint <= count && reSLB.nTargetPoint <= count)
+            if (reSLA.nTargetPoint <= curPoint && reSLB.nTargetPoint <= curPoint)
             {
                 if (reSLA.nTargetPoint < reSLB.nTargetPoint)
                     return -1;
             }
-            else if (reSLA.nTargetPoint <= count && reSLB.nTargetPoint > count)
+            else if (reSLA.nTargetPoint <= curPoint && reSLB.nTargetPoint > curPoint)
             {
                 return -1;
             }
-            else if (reSLA.nTargetPoint > count && reSLB.nTargetPoint > count)
+            else if (reSLA.nTargetPoint > curPoint && reSLB.nTargetPoint > curPoint)
             {
                 if (reSLA.nTargetPoint < reSLB.nTargetPoint)
                     return -1;

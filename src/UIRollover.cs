@@ -21,7 +21,7 @@ public class UIRollover : MonoBehaviour
     UIMyWrapContent uiMW;
     private Item_RollSG[] items = new Item_RollSG[MaxItemNum];
 
-    UIPanel uipanel;
+    UIPanel uiPanelC;
     UIScrollView uiSVC;
     UIMyWrapContent uiMWC;
     private Item_RollSC[] CardItems = new Item_RollSC[MaxItemNumC];
@@ -112,13 +112,13 @@ public class UIRollover : MonoBehaviour
         }
 
         //-------------中奖卡牌列表
-        uipanel = transform.FindChild("Pane_Card").GetComponent<UIPanel>();
-        uiSVC = uipanel.transform.GetComponent<UIScrollView>();
-        uiMWC = uipanel.transform.GetComponent<UIMyWrapContent>();
+        uiPanelC = transform.FindChild("Pane_Card").GetComponent<UIPanel>();
+        uiSVC = uiPanelC.transform.GetComponent<UIScrollView>();
+        uiMWC = uiPanelC.transform.GetComponent<UIMyWrapContent>();
         uiMWC.onInitializeItem = OnInitializeItemC;
         for (int i = 0; i < MaxItemNumC; ++i)
         {
-            CardItems[i] = uipanel.transform.FindChild("Item_Cards" + (i + 1)).GetComponent<Item_RollSC>();
+            CardItems[i] = uiPanelC.transform.FindChild("Item_Cards" + (i + 1)).GetComponent<Item_RollSC>();
         }
 
         //buycount
@@ -227,7 +227,7 @@ public class UIRollover : MonoBehaviour
         float timeP;
         float curP;
         float barP;
-        int countTmp ,j;
+        int reachedIndex ,j;
 
         DateTime startTime = Helper.GetServerUTCTime(rewardMsg.nStartTime * 1000);
         DateTime endTime = Helper.GetServerUTCTime(rewardMsg.nEndTime * 1000);
@@ -238,13 +238,13 @@ public class UIRollover : MonoBehaviour
         barP = 0;
         // -1 means below the first threshold. barP then keeps the value from the else-if branch,
         // or 0 when num is 0.
-        countTmp = -1;
+        reachedIndex = -1;
 
         for (j = 0; j < rewardMsg.num; j++)
         {
             if (curP >= rewardMsg.data[j].nCount)
             {
-                countTmp = j;
+                reachedIndex = j;
             }
             else if (curP < rewardMsg.data[0].nCount)
             {
@@ -252,7 +252,7 @@ public class UIRollover : MonoBehaviour
             }
         }
         //alltimes
-        switch (countTmp)
+        switch (reachedIndex)
         {
             case 0:
                 barP = 0.2f + ((float)curP - rewardMsg.data[0].nCount) / ((float)rewardMsg.data[1].nCount - rewardMsg.data[0].nCount) * 0.2f;
@@ -283,11 +283,11 @@ public class UIRollover : MonoBehaviour
             showCardsList.Clear();
             for (int i = 0; i < cardsNumMsg.nCardNum; ++i)
             {
-                RollServerCards tmpCard = new RollServerCards();
-                tmpCard.position = i + 1;
-                tmpCard.nGoodsIndex = 0;
-                tmpCard.nGoodsCount = 0;
-                showCardsList.Add(tmpCard);
+                RollServerCards emptyCard = new RollServerCards();
+                emptyCard.position = i + 1;
+                emptyCard.nGoodsIndex = 0;
+                emptyCard.nGoodsCount = 0;
+                showCardsList.Add(emptyCard);
             }
         }
 
@@ -429,8 +429,8 @@ public class UIRollover : MonoBehaviour
         }
 
         uiSVC.ResetPosition();
-        uipanel.transform.localPosition = new Vector3(270f, 31f, -120f);
-        uipanel.clipOffset = Vector2.zero;
+        uiPanelC.transform.localPosition = new Vector3(270f, 31f, -120f);
+        uiPanelC.clipOffset = Vector2.zero;
     }
 
     /// <summary>
@@ -439,14 +439,14 @@ public class UIRollover : MonoBehaviour
     /// </summary>
     private void SetItemData(int itemPos, int LinePos)
     {
-        List<RollServerCards> showCardsLists = new List<RollServerCards>();
+        List<RollServerCards> lineCards = new List<RollServerCards>();
         for (int i = 0; i < OneLineCount; ++i)
         {
             if (OneLineCount * LinePos + i < showCardsList.Count)
-                showCardsLists.Add(showCardsList[OneLineCount * LinePos + i]);
+                lineCards.Add(showCardsList[OneLineCount * LinePos + i]);
         }
 
-        CardItems[itemPos].SetData(showCardsLists);
+        CardItems[itemPos].SetData(lineCards);
     }
 
     //初始化数据

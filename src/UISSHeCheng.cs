@@ -39,10 +39,10 @@ public class UISSHeCheng : MonoBehaviour
         if (CurrChildSetInfo == null && sets.Count > 0)
             CurrChildSetInfo = sets[0];
         UpGoodList.Clear();
-        int num = CurrChildSetInfo != null ? CurrChildSetInfo.Num : 0;
+        int openCount = CurrChildSetInfo != null ? CurrChildSetInfo.Num : 0;
         for (int i = 0; i < slots.Length; i++)
         {
-            if (i < num)
+            if (i < openCount)
                 slots[i].ShowEmpty();
             else
                 slots[i].ShowLock();

@@ -104,11 +104,11 @@ public class UIShenShou : UIWindow
         base.Show();
     }
 
-    void CheckBtn(int num)
+    void CheckBtn(int tabIndex)
     {
         // Moves the selection marker to the tab button; each step down is 76 units, so tab index 2
         // sits at y = 251 - 152 = 99.
-        check.transform.localPosition = new Vector3(-580, 251 - num * 76, 0);
+        check.transform.localPosition = new Vector3(-580, 251 - tabIndex * 76, 0);
         check.gameObject.SetActive(true);
     }
 

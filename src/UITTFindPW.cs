@@ -9,7 +9,7 @@ public class UITTFindPW : MonoBehaviour
     private float useTime = 1.0f;
     private UIInput iAcc;
     private UIInput iCode;
-    private UIInput inputPW2;
+    private UIInput iPassword;
     private bool bInit = false;
     private UIInput iPhoneNum;
     private UILabel labBtnGetTip;
@@ -73,7 +73,7 @@ public class UITTFindPW : MonoBehaviour
 
         iAcc = transform.FindChild("iAcc").GetComponent<UIInput>();
         iPhoneNum = transform.FindChild("iPhoneNum").GetComponent<UIInput>();
-        inputPW2 = transform.FindChild("iPassword1").GetComponent<UIInput>();
+        iPassword = transform.FindChild("iPassword1").GetComponent<UIInput>();
         iCode = transform.FindChild("iCode").GetComponent<UIInput>();
         labBtnGetTip = transform.FindChild("btnGetCode/LabTip").GetComponent<UILabel>();
     }
@@ -123,18 +123,18 @@ public class UITTFindPW : MonoBehaviour
             UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, 160243, MessageDisposType.NULL);
             return;
         }
-        if (string.IsNullOrEmpty(inputPW2.value))
+        if (string.IsNullOrEmpty(iPassword.value))
         {
             UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, 160244, MessageDisposType.NULL);
             return;
         }
-        if (inputPW2.value.Length < 6 || inputPW2.value.Length>20)
+        if (iPassword.value.Length < 6 || iPassword.value.Length>20)
         {
             UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, DataManager.Instance.GetString(160237), MessageDisposType.NULL);
             return;
         }
         var form = new WWWForm();
-        string strPW = Helper.MD5(inputPW2.value);
+        string strPW = Helper.MD5(iPassword.value);
             string signstr = Helper.MD5(iAcc.value + iPhoneNum.value + iCode.value + strPW + Helper.GetUTCTime() + TTSDK.gID + TTSDK.uaid + TTSDK.uwid + TTSDK.MystrTTKey);
 
         form.AddField("name", iAcc.value);

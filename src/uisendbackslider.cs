@@ -106,11 +106,11 @@ public class UISendBackSlider : UIWindow
 
     public void OnMySliderValueChange()
     {
-        float num = this.sliNum.value;
+        float sliderValue = this.sliNum.value;
         // Adding 0.5 rounds the slider position to the nearest count, e.g. 0.62 of a max of 5
         // gives 3.6, which becomes 4; the result is then kept at or above BackMinDisNum, so
         // dragging to zero still claims one.
-        int backDisNum = (int) ((num * this.BackMaxNum) + 0.5);
+        int backDisNum = (int) ((sliderValue * this.BackMaxNum) + 0.5);
         if (backDisNum == this.BackDisNum)
         {
             return;
@@ -162,20 +162,20 @@ public class UISendBackSlider : UIWindow
 
     private void _SendGetBack()
     {
-        MSGC2S_RETRIEVE_GETREWARD o = new MSGC2S_RETRIEVE_GETREWARD {
+        MSGC2S_RETRIEVE_GETREWARD msg = new MSGC2S_RETRIEVE_GETREWARD {
             seqid = BackDateID
         };
         // The request type is mapped from BackType: gem reclaim (1) sends 2, any other sends 1.
         if (BackType == 1)
         {
-            o.type = 2;
+            msg.type = 2;
         }
         else
         {
-            o.type = 1;
+            msg.type = 1;
         }
-        o.count = this.BackDisNum;
-        UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(o));
+        msg.count = this.BackDisNum;
+        UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msg));
     }
 
     private void OnMessageEvent(MessageDisposType messageType, bool bCheck, EBtnType Event)
