@@ -160,8 +160,7 @@ public class UITTFindPW : MonoBehaviour
             UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, DataManager.Instance.GetString(160251), MessageDisposType.NULL);
             yield break;
         }
-        object jsonParsed = MyJson.jsonDecode(_www.text);
-        MyHashTable result = jsonParsed as MyHashTable;
+        MyHashTable result = MyJson.jsonDecode(_www.text) as MyHashTable;
         UnitySingleton<UIManager>.Instance.ShowServerWait(false,true);
         Debug.LogError(_www.text);
         if (result != null && result.Contains("s"))

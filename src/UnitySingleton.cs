@@ -14,8 +14,7 @@ public class UnitySingleton<T> : MonoBehaviour where T : Component
         {
             if (instance == null)
             {
-                GameObject obj = new GameObject(typeof(T).Name);
-                instance = obj.AddComponent<T>();
+                instance = new GameObject(typeof(T).Name).AddComponent<T>();
             }
             return instance;
         }

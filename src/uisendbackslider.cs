@@ -182,8 +182,7 @@ public class UISendBackSlider : UIWindow
     {
         if (Event == EBtnType.OK)
         {
-            MessageDisposType type = messageType;
-            if (type == MessageDisposType.BackSlider)
+            if (messageType == MessageDisposType.BackSlider)
             {
                 if (bCheck)
                 {
