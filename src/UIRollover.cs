@@ -248,23 +248,23 @@ public class UIRollover : MonoBehaviour
             }
             else if (curP < rewardMsg.data[0].nCount)
             {
-                barP = ((float)curP / rewardMsg.data[0].nCount) * 0.2f;
+                barP = (curP / rewardMsg.data[0].nCount) * 0.2f;
             }
         }
         //alltimes
         switch (reachedIndex)
         {
             case 0:
-                barP = 0.2f + ((float)curP - rewardMsg.data[0].nCount) / ((float)rewardMsg.data[1].nCount - rewardMsg.data[0].nCount) * 0.2f;
+                barP = 0.2f + (curP - rewardMsg.data[0].nCount) / ((float)rewardMsg.data[1].nCount - rewardMsg.data[0].nCount) * 0.2f;
                 break;
             case 1:
-                barP = 0.4f + ((float)curP - rewardMsg.data[1].nCount) / ((float)rewardMsg.data[2].nCount - rewardMsg.data[1].nCount) * 0.2f;
+                barP = 0.4f + (curP - rewardMsg.data[1].nCount) / ((float)rewardMsg.data[2].nCount - rewardMsg.data[1].nCount) * 0.2f;
                 break;
             case 2:
-                barP = 0.6f + ((float)curP - rewardMsg.data[2].nCount) / ((float)rewardMsg.data[3].nCount - rewardMsg.data[2].nCount) * 0.2f;
+                barP = 0.6f + (curP - rewardMsg.data[2].nCount) / ((float)rewardMsg.data[3].nCount - rewardMsg.data[2].nCount) * 0.2f;
                 break;
             case 3:
-                barP = 0.8f + ((float)curP - rewardMsg.data[3].nCount) / ((float)rewardMsg.data[4].nCount - rewardMsg.data[3].nCount) * 0.2f;
+                barP = 0.8f + (curP - rewardMsg.data[3].nCount) / ((float)rewardMsg.data[4].nCount - rewardMsg.data[3].nCount) * 0.2f;
                 break;
             case 4:
                 barP = 1.0f;
