@@ -188,7 +188,7 @@ public class UISendBackSlider : UIWindow
                 {
                     // Ticking the dialog's checkbox saves the choice under the same key that
                     // SendBackMsg reads, so later claims skip this prompt.
-                    LocalSetting.SetOnlineSetting("bSendBackSlider", 1);
+                    LocalSetting.SetOnlineSetting(Key_GT, 1);
                 }
                 this._SendGetBack();
             }
@@ -201,7 +201,7 @@ public class UISendBackSlider : UIWindow
         {
             if (GameCurrency.Gold < this.allCost)
             {
-                UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(51), 0, null);
+                UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_GOLD), 0, null);
             }
             else
             {
@@ -210,9 +210,9 @@ public class UISendBackSlider : UIWindow
         }
         else if ((GameCurrency.Coupons < this.allCost) && (GameCurrency.Gem < this.allCost))
         {
-            UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(0x34), 0, null);
+            UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_GEM), 0, null);
         }
-        else if (LocalSetting.GetOnlineSetting("bSendBackSlider") > 0)
+        else if (LocalSetting.GetOnlineSetting(Key_GT) > 0)
         {
             this._SendGetBack();
         }
