@@ -106,11 +106,11 @@ public class UISendBackSlider : UIWindow
 
     public void OnMySliderValueChange()
     {
-        float num = this.sliNum.value;
+        float sliderValue = this.sliNum.value;
         // Adding 0.5 rounds the slider position to the nearest count, e.g. 0.62 of a max of 5
         // gives 3.6, which becomes 4; the result is then kept at or above BackMinDisNum, so
         // dragging to zero still claims one.
-        int backDisNum = (int) ((num * this.BackMaxNum) + 0.5);
+        int backDisNum = (int) ((sliderValue * this.BackMaxNum) + 0.5);
         if (backDisNum == this.BackDisNum)
         {
             return;
@@ -162,34 +162,33 @@ public class UISendBackSlider : UIWindow
 
     private void _SendGetBack()
     {
-        MSGC2S_RETRIEVE_GETREWARD o = new MSGC2S_RETRIEVE_GETREWARD {
+        MSGC2S_RETRIEVE_GETREWARD msg = new MSGC2S_RETRIEVE_GETREWARD {
             seqid = BackDateID
         };
         // The request type is mapped from BackType: gem reclaim (1) sends 2, any other sends 1.
         if (BackType == 1)
         {
-            o.type = 2;
+            msg.type = 2;
         }
         else
         {
-            o.type = 1;
+            msg.type = 1;
         }
-        o.count = this.BackDisNum;
-        UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(o));
+        msg.count = this.BackDisNum;
+        UnitySingleton<NetManager>.Instance.GetGameNet().Send(MySerializer.Serialize(msg));
     }
 
     private void OnMessageEvent(MessageDisposType messageType, bool bCheck, EBtnType Event)
     {
         if (Event == EBtnType.OK)
         {
-            MessageDisposType type = messageType;
-            if (type == MessageDisposType.BackSlider)
+            if (messageType == MessageDisposType.BackSlider)
             {
                 if (bCheck)
                 {
                     // Ticking the dialog's checkbox saves the choice under the same key that
                     // SendBackMsg reads, so later claims skip this prompt.
-                    LocalSetting.SetOnlineSetting("bSendBackSlider", 1);
+                    LocalSetting.SetOnlineSetting(Key_GT, 1);
                 }
                 this._SendGetBack();
             }
@@ -202,7 +201,7 @@ public class UISendBackSlider : UIWindow
         {
             if (GameCurrency.Gold < this.allCost)
             {
-                UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(51), 0, null);
+                UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_GOLD), 0, null);
             }
             else
             {
@@ -211,9 +210,9 @@ public class UISendBackSlider : UIWindow
         }
         else if ((GameCurrency.Coupons < this.allCost) && (GameCurrency.Gem < this.allCost))
         {
-            UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex(0x34), 0, null);
+            UnitySingleton<UIManager>.Instance.ShowNoGoodTip(GameCurrency.GetCurrencyGoodsIndex((int)EMoneyList.EML_GEM), 0, null);
         }
-        else if (LocalSetting.GetOnlineSetting("bSendBackSlider") > 0)
+        else if (LocalSetting.GetOnlineSetting(Key_GT) > 0)
         {
             this._SendGetBack();
         }
