@@ -115,11 +115,11 @@ public class UIActiveUnchar : UIWindow
         items.Clear();
         for (int i = 0; i < UnitySingleton<DataManager>.Instance.miscConfig.mjInfos.Count; i++)
         {
-            Item_ActiveUnChar ts = Instantiate(objOrg).GetComponent<Item_ActiveUnChar>();
-            items.Add(ts);
-            ts.transform.parent = objOrg.transform.parent;
-            ts.transform.localScale = Vector3.one;
-            ts.SetData(UnitySingleton<DataManager>.Instance.miscConfig.mjInfos[i]);
+            Item_ActiveUnChar item = Instantiate(objOrg).GetComponent<Item_ActiveUnChar>();
+            items.Add(item);
+            item.transform.parent = objOrg.transform.parent;
+            item.transform.localScale = Vector3.one;
+            item.SetData(UnitySingleton<DataManager>.Instance.miscConfig.mjInfos[i]);
         }
 
         // With no configured dungeons nothing is selected and canEnter stays false.

@@ -87,26 +87,26 @@ public class UIGoodsTipFuShi : UIGoodsTipBase
         for (int i = 0; i < list.Count; i++)
         {
             FS += UnitySingleton<DataManager>.Instance.GetPropertyScore(list[i].Type, list[i].Value);
-            string s = UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(list[i].Type, list[i].Value);
+            string strProp = UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(list[i].Type, list[i].Value);
             // Types 7180 to 7199 go to the base section and 7101 to 7177 to the low-tier section;
             // 7178 and 7179 are scored but not listed.
             if (list[i].Type > 7179 && list[i].Type < 7200)//符石 基础属性
             {
                 if (!string.IsNullOrEmpty(strBaseProp))//换行
                 {
-                    strBaseProp += ("\n" + s);
+                    strBaseProp += ("\n" + strProp);
                 }
                 else
-                    strBaseProp += s;
+                    strBaseProp += strProp;
             }
             else if (list[i].Type > 7100 && list[i].Type < 7178)//符石 低阶属性
             {
                 if (!string.IsNullOrEmpty(strLowProp))//换行
                 {
-                    strLowProp += ("\n" + s);
+                    strLowProp += ("\n" + strProp);
                 }
                 else
-                    strLowProp += s;
+                    strLowProp += strProp;
             }
         }
         labBaseProp.text = strBaseProp;

@@ -148,30 +148,30 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                 MoYinSuitInfo info = UnitySingleton<DataManager>.Instance.GetMoYinSuitInfoConfig(gd.MoYinSuitID);
                 if (info != null)
                 {
-                    int IsEquip = 0;//符合条件的个数
+                    int nWornCount = 0;//符合条件的个数
                     Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
                     // Counts the worn pieces in slots from the weapon up to value 10 whose item
                     // belongs to this set.
                     for (EQUIP_MOYINPOS moyin = EQUIP_MOYINPOS.MOYIN_POS_WEAPON; (int)moyin < 11; moyin++)
                     {
-                        MoYinData molData;
+                        MoYinData moYinData;
                         if (player.HaveMoYinEquipByPos(moyin))
                         {
-                            molData = player.GetMoYinEquipmentByPos(moyin);
-                            GoodsData dat = UnitySingleton<GoodsManager>.Instance.GetGoods(molData.GoodIndex);
-                            if (dat != null && dat.MoYinSuitID == info.SuitID)//如果含有
+                            moYinData = player.GetMoYinEquipmentByPos(moyin);
+                            GoodsData pieceData = UnitySingleton<GoodsManager>.Instance.GetGoods(moYinData.GoodIndex);
+                            if (pieceData != null && pieceData.MoYinSuitID == info.SuitID)//如果含有
                             {
-                                IsEquip++;
+                                nWornCount++;
                             }
                         }
                     }                   
 
-                    string str = string.Empty;
+                    string strSuit = string.Empty;
                     for (int i = 0; i < info.MoYinSuitInfoAddList.Count; i++)
                     {
-                        if (!string.IsNullOrEmpty(str))
+                        if (!string.IsNullOrEmpty(strSuit))
                         {
-                            str += "\n\n";
+                            strSuit += "\n\n";
                         }
                         string strSingle = string.Empty;
                         strSingle = string.Format(UnitySingleton<DataManager>.Instance.GetString(501756), info.MoYinSuitInfoAddList[i].Count);
@@ -189,7 +189,7 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                         // pieces reaches the tier's count, else grey.
                         if (isEquip)
                         {
-                            if (IsEquip >= info.MoYinSuitInfoAddList[i].Count)//满足加成人数
+                            if (nWornCount >= info.MoYinSuitInfoAddList[i].Count)//满足加成人数
                             {
                                 strSingle = MyColor.SetColor(strSingle, EMyColor.Green);
                             }
@@ -197,23 +197,23 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                             {
                                 strSingle = MyColor.SetColor(strSingle, EMyColor.GRAY);
                             }
-                            str += strSingle;
+                            strSuit += strSingle;
                         }
                         else
                         {                           
-                            str += strSingle;
+                            strSuit += strSingle;
                         }
                     }
                     // If this item is not worn, the whole set text is greyed regardless of how
                     // many pieces match.
                     if (!isEquip)
                     {
-                        str = MyColor.SetColor(str, EMyColor.GRAY);
+                        strSuit = MyColor.SetColor(strSuit, EMyColor.GRAY);
                     }
                     // The header counts the worn pieces out of the set size.
-                    string title = UnitySingleton<DataManager>.Instance.GetString(info.DesID)+(IsEquip + "/"
+                    string title = UnitySingleton<DataManager>.Instance.GetString(info.DesID)+(nWornCount + "/"
                         + info.MoYinSuitInfoCompose.Count + "\n\n");
-                    labTPro.text = title + str;
+                    labTPro.text = title + strSuit;
                     objLabTPro.SetActive(true);
                 }
             }
@@ -223,16 +223,16 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
             objIsEquip.SetActive(false);
             labName.text = gd.GetName(true);
             labScore.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(532616),gd.MoYinBaseScore);
-            string str = string.Empty;
+            string strBProp = string.Empty;
             for (int i = 0; i < gd.addInfo.Count; i++)
             {
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(strBProp))
                 {
-                    str += "\n";
+                    strBProp += "\n";
                 }
-                str += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(gd.addInfo[i].Type, gd.addInfo[i].Value);
+                strBProp += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(gd.addInfo[i].Type, gd.addInfo[i].Value);
             }
-            labBPro.text = str;
+            labBPro.text = strBProp;
 
             labTPro.text = string.Empty;
             objLabTPro.SetActive(false);

@@ -56,28 +56,28 @@ public class UIGoodsTipMoling : UIGoodsTipBase
         InitComponent();
         if (molInfo == null)
             return;
-        MolLevelInfo itemInfo = molInfo.GetLevelInfo(level);
+        MolLevelInfo levelInfo = molInfo.GetLevelInfo(level);
         // A level missing from the config leaves the panel with whatever it showed before.
-        if (itemInfo == null)
+        if (levelInfo == null)
             return;
 
         // The salvage row is shown only with one property or none.
-        objFJ.SetActive(itemInfo.propList.Count <= 1);
-        labFJ.text = itemInfo.swallowExp.ToString();
+        objFJ.SetActive(levelInfo.propList.Count <= 1);
+        labFJ.text = levelInfo.swallowExp.ToString();
         // With no properties, a fixed text stands in for the attribute list and the location text
         // switches to the prayer string.
-        string strAdd = itemInfo.propList.Count > 0 ? string.Empty : UnitySingleton<DataManager>.Instance.GetString(150352);
-        for (int i = 0; i < itemInfo.propList.Count; i++)
+        string strAdd = levelInfo.propList.Count > 0 ? string.Empty : UnitySingleton<DataManager>.Instance.GetString(150352);
+        for (int i = 0; i < levelInfo.propList.Count; i++)
         {
             if (!string.IsNullOrEmpty(strAdd))
             {
                 strAdd += "\n";
             }
-            strAdd += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(itemInfo.propList[i].Type, itemInfo.propList[i].Value);
+            strAdd += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(levelInfo.propList[i].Type, levelInfo.propList[i].Value);
         }
         labLv.text = string.Format(UnitySingleton<DataManager>.Instance.GetString(503100),level);
         int posTextIndex;
-        if (itemInfo.propList.Count > 0)
+        if (levelInfo.propList.Count > 0)
         {
             // MolEquipType 0 and any other value pick different location strings.
             if (molInfo.MolEquipType == 0)
@@ -131,20 +131,20 @@ public class UIGoodsTipMoling : UIGoodsTipBase
         NGUITools.UpdateWidgetCollider(uTable.gameObject, false);
         // The top part stands above the middle panel, which starts at -163.
         SetTopSize(160);
-        Bounds bounds1 = NGUIMath.CalculateRelativeWidgetBounds(uTable.transform);
-        Vector3 size = bounds1.size;
+        Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(uTable.transform);
+        Vector3 size = bounds.size;
         // Height is measured from the table's rows; from 150 up, 20 extra is added for padding,
         // e.g. 180 becomes 200.
         if (size.y < 150 )
         {
-            SetMidSize((int)bounds1.size.y);
+            SetMidSize((int)bounds.size.y);
         }
         else
         {
-            SetMidSize((int)bounds1.size.y + 20);
+            SetMidSize((int)bounds.size.y + 20);
         }
         //出滚动
-        if (bounds1.size.y > uiPanel.GetViewSize().y)
+        if (bounds.size.y > uiPanel.GetViewSize().y)
         {
             sprProcess.SetDimensions((int)uiPanel.GetViewSize().y, 6);            
             sprProcess.gameObject.SetActive(true);

@@ -142,21 +142,21 @@ public class UIGoodsTipNormal : UIGoodsTipBase
     {
         // The top grows from 185 to 215 while the time-limit label is enabled.
         SetTopSize(!labLimit.enabled ? 185 : 215);
-        Bounds bounds1 = NGUIMath.CalculateRelativeWidgetBounds(labDesc.transform);
+        Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(labDesc.transform);
 
-        Vector3 size = bounds1.size;
+        Vector3 size = bounds.size;
         // Items from 150 high get 20 extra height, e.g. 160 becomes 180.
         if (size.y < 150)
         {
-            SetMidSize((int)bounds1.size.y);
+            SetMidSize((int)bounds.size.y);
         }
         else
         {
-            SetMidSize((int)bounds1.size.y + 20);
+            SetMidSize((int)bounds.size.y + 20);
         }
 
         //出滚动
-        if (bounds1.size.y > uiPanel.GetViewSize().y)
+        if (bounds.size.y > uiPanel.GetViewSize().y)
         {
             sprProcess.SetDimensions((int)uiPanel.GetViewSize().y, 6);
             sprProcess.gameObject.SetActive(true);

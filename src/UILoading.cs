@@ -101,12 +101,12 @@ public class UILoading : MonoBehaviour
     public void FixDynamicFontBug()
     {
         System.Text.StringBuilder fixSb = new System.Text.StringBuilder(65000);
-        int CurrTipCount = 0;
+        int charCount = 0;
         foreach (string langStr in UnitySingleton<DataManager>.Instance.LanguageData.Values)
         {
-            CurrTipCount += langStr.Length;
+            charCount += langStr.Length;
 
-            if (CurrTipCount > 75000)
+            if (charCount > 75000)
                 break;
             fixSb.Append(langStr);
         }
@@ -192,11 +192,11 @@ public class UILoading : MonoBehaviour
         string orgin = "loading_bg00";
         while (true)
         {
-            int seed = UnityEngine.Random.Range(1, 4);
-            string tempStr = "loading_bg0" + seed;
+            int bgIndex = UnityEngine.Random.Range(1, 4);
+            string strRandomBg = "loading_bg0" + bgIndex;
             if (string.Compare(orgin, uiTexture.mainTexture.name) == 0)
             {
-                orgin = tempStr;
+                orgin = strRandomBg;
                 break;
             }
             tryCount++;
@@ -248,10 +248,10 @@ public class UILoading : MonoBehaviour
         sliProcess.value = sliValue;
     }
 
-    private void SetHideLoading(bool bHiad = true)
+    private void SetHideLoading(bool bShow = true)
     {
-        sliProcess.gameObject.SetActive(bHiad);
-        labTip.gameObject.SetActive(bHiad);
-        obj_Lab.gameObject.SetActive(bHiad);
+        sliProcess.gameObject.SetActive(bShow);
+        labTip.gameObject.SetActive(bShow);
+        obj_Lab.gameObject.SetActive(bShow);
     }
 }

@@ -186,12 +186,12 @@ public class UIMoyinQH : MonoBehaviour
         {
             return;
         }
-        Goods objGood = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetMoYinEquipmentByPos((EQUIP_MOYINPOS)ChoisePos);
-        if (objGood == null)
+        Goods goods = UnitySingleton<PlayerManager>.Instance.MainPlayer.GetMoYinEquipmentByPos((EQUIP_MOYINPOS)ChoisePos);
+        if (goods == null)
         {
             return;
         }
-        GoodsData data = UnitySingleton<GoodsManager>.Instance.GetGoods(objGood.GoodIndex);
+        GoodsData data = UnitySingleton<GoodsManager>.Instance.GetGoods(goods.GoodIndex);
         if(data == null)
         {
             return;
@@ -229,13 +229,13 @@ public class UIMoyinQH : MonoBehaviour
         }
 
         List<PropertyBase> listPro = new List<PropertyBase>();
-        foreach (var kvs in data.additionIndex.Values)
+        foreach (var prop in data.additionIndex.Values)
         {
             // Only addon types strictly between the inscription min and max markers count as
             // inscription stats.
-            if (kvs.Type > (int)EGOODS_ADDON_PRO.EGOODSADDON_MOYIN_MIN && kvs.Type < (int)EGOODS_ADDON_PRO.EGOODSADDON_MOYIN_MAX)
+            if (prop.Type > (int)EGOODS_ADDON_PRO.EGOODSADDON_MOYIN_MIN && prop.Type < (int)EGOODS_ADDON_PRO.EGOODSADDON_MOYIN_MAX)
             {
-                listPro.Add(kvs);
+                listPro.Add(prop);
             }
         }
 
