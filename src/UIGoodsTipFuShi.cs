@@ -135,8 +135,7 @@ public class UIGoodsTipFuShi : UIGoodsTipBase
              ysRuneInfo = UnitySingleton<DataManager>.Instance.GetYsSkillRuneUpInfoByQuailty(gd.Quality);
         }
         // When no row exists for that quality the yield shows 0.
-        string fjNum = (ysRuneInfo != null) ? ysRuneInfo.GetUpInfoByLv(gd.YsRuneLv).Decompose.ToString() : 0.ToString();
-        labFjNum.text = fjNum;
+        labFjNum.text = (ysRuneInfo != null) ? ysRuneInfo.GetUpInfoByLv(gd.YsRuneLv).Decompose.ToString() : 0.ToString();
         // Toggling the object off and on forces the layout to rebuild with the new text before the
         // table repositions.
         gameObject.SetActive(false);

@@ -181,9 +181,7 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                             {
                                 strSingle += "\n";
                             }
-                            string temp = string.Empty;
-                            temp = UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(info.MoYinSuitInfoAddList[i].Property[j].Type, info.MoYinSuitInfoAddList[i].Property[j].Value);
-                            strSingle += temp;
+                            strSingle += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(info.MoYinSuitInfoAddList[i].Property[j].Type, info.MoYinSuitInfoAddList[i].Property[j].Value);
                         }
                         // For a worn item each bonus tier is green when the number of worn set
                         // pieces reaches the tier's count, else grey.
@@ -257,9 +255,7 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                             {
                                 strSingle += "\n";
                             }
-                            string temp = string.Empty;
-                            temp = UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(info.MoYinSuitInfoAddList[i].Property[j].Type, info.MoYinSuitInfoAddList[i].Property[j].Value);
-                            strSingle += temp;
+                            strSingle += UnitySingleton<DataManager>.Instance.GetAddtionProFomatString(info.MoYinSuitInfoAddList[i].Property[j].Type, info.MoYinSuitInfoAddList[i].Property[j].Value);
                         }
                         strSuit += strSingle;                        
                     }

@@ -132,10 +132,9 @@ public class UIGoodsTipMoling : UIGoodsTipBase
         // The top part stands above the middle panel, which starts at -163.
         SetTopSize(160);
         Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(uTable.transform);
-        Vector3 size = bounds.size;
         // Height is measured from the table's rows; from 150 up, 20 extra is added for padding,
         // e.g. 180 becomes 200.
-        if (size.y < 150 )
+        if (bounds.size.y < 150 )
         {
             SetMidSize((int)bounds.size.y);
         }

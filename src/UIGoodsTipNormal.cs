@@ -144,9 +144,8 @@ public class UIGoodsTipNormal : UIGoodsTipBase
         SetTopSize(!labLimit.enabled ? 185 : 215);
         Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds(labDesc.transform);
 
-        Vector3 size = bounds.size;
         // Items from 150 high get 20 extra height, e.g. 160 becomes 180.
-        if (size.y < 150)
+        if (bounds.size.y < 150)
         {
             SetMidSize((int)bounds.size.y);
         }

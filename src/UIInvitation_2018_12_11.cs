@@ -192,8 +192,7 @@ public class UIInvitation_2018_12_11 : MonoBehaviour
         // An empty entry sends nothing.
         if (string.IsNullOrEmpty(Lab_Input.text))
         {
-            string str =  UnitySingleton<DataManager>.Instance.GetString(560013);
-            UnitySingleton<UIManager>.Instance.ShowTip(TIPS_TYPE._System, str);
+            UnitySingleton<UIManager>.Instance.ShowTip(TIPS_TYPE._System, UnitySingleton<DataManager>.Instance.GetString(560013));
             return;
         }
 
