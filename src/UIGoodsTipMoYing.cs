@@ -127,7 +127,7 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                 {
                     // Only types 3001 to 3018 get the slot bonus added, and only while equipped,
                     // so both the score and the text include it.
-                    if (list[i].Type > 3000 && list[i].Type < 3019)//需要加上位置强化属性
+                    if (list[i].Type > (int)EGOODS_ADDON_PRO.EGOODSADDON_MOYIN_MIN && list[i].Type < (int)EGOODS_ADDON_PRO.EGOODSADDON_MOYIN_MAX)//需要加上位置强化属性
                     {
                         if (dicProp.ContainsKey(list[i].Type))
                         {
@@ -152,7 +152,7 @@ public class UIGoodsTipMoYing : UIGoodsTipBase
                     Player player = UnitySingleton<PlayerManager>.Instance.MainPlayer;
                     // Counts the worn pieces in slots from the weapon up to value 10 whose item
                     // belongs to this set.
-                    for (EQUIP_MOYINPOS moyin = EQUIP_MOYINPOS.MOYIN_POS_WEAPON; (int)moyin < 11; moyin++)
+                    for (EQUIP_MOYINPOS moyin = EQUIP_MOYINPOS.MOYIN_POS_WEAPON; moyin < EQUIP_MOYINPOS.MOYIN_POS_SIZE; moyin++)
                     {
                         MoYinData moYinData;
                         if (player.HaveMoYinEquipByPos(moyin))

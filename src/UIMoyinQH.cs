@@ -250,7 +250,7 @@ public class UIMoyinQH : MonoBehaviour
         for (int i = 0; i < listPro.Count; i++)
         {
             // At most three stat rows exist; extra stats are not shown.
-            if (i < 3)
+            if (i < MAXADD)
             {
                 if (MoyinPosList.MaxLv <= myLv)
                 {
