@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MyHashTable = System.Collections.Hashtable;
 
 public class UITTFindPW : MonoBehaviour
 {
@@ -160,7 +159,7 @@ public class UITTFindPW : MonoBehaviour
             UnitySingleton<UIManager>.Instance.ShowMyMessageTip(MessageTipType.MessageOK, DataManager.Instance.GetString(160251), MessageDisposType.NULL);
             yield break;
         }
-        MyHashTable result = MyJson.jsonDecode(_www.text) as MyHashTable;
+        Hashtable result = MyJson.jsonDecode(_www.text) as Hashtable;
         UnitySingleton<UIManager>.Instance.ShowServerWait(false,true);
         Debug.LogError(_www.text);
         if (result != null && result.Contains("s"))
@@ -171,7 +170,7 @@ public class UITTFindPW : MonoBehaviour
                 case "6000":
                     if (result.ContainsKey("d"))
                     {
-                        MyHashTable finalInfo = result["d"] as MyHashTable;
+                        Hashtable finalInfo = result["d"] as Hashtable;
                          TTSDK.changeAccPW(finalInfo["uname"].ToString() , pw , finalInfo["uid"].ToString());
                     }
                     UITTLoginCtrl.findPWSuccess = true;
