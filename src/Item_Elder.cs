@@ -38,7 +38,7 @@ public class Item_Elder : MonoBehaviour
 		objCheck.SetActive(cID == ElderID);
 	}
 	
-	public void SetData(ElderInfo ei, uint curSHowID)
+	public void SetData(ElderInfo ei, uint curShowID)
 	{
 		InitComponent();
 
@@ -67,7 +67,7 @@ public class Item_Elder : MonoBehaviour
 		sprIcon.spriteName	= ei.BIconName;
 		ElderID 			= ei.ElderID;
 		
-		CheckMe(curSHowID);
+		CheckMe(curShowID);
 		RefreshRedTip();
 		
 		gameObject.SetActive(true);

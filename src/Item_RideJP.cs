@@ -35,7 +35,7 @@ public class Item_RideJP : MonoBehaviour
 		}
 	}
 
-	public void SetData(RideGenieSoul rs, int sTYpe)
+	public void SetData(RideGenieSoul rs, int sType)
 	{
 		InitComponent();
 		// With no feeding item configured, the entry is hidden and none of its fields are filled.
@@ -44,7 +44,7 @@ public class Item_RideJP : MonoBehaviour
 			Hide();
 			return;
 		}
-		showType = sTYpe;
+		showType = sType;
 		// errorType 0 means feeding is allowed. Later checks overwrite earlier ones, so a lock (3)
 		// outranks the use limit (1), which outranks too few items (2).
 		errorType = 0;

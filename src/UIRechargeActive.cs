@@ -217,18 +217,18 @@ public class UIRechargeActive : UIWindow
             }
         }
     }
-    private void ShowByType(UIRecAcitve_Type tYpe)
+    private void ShowByType(UIRecAcitve_Type type)
     {
         #region print页处理
         // Reopening the current page is skipped, so a repeated click sends no second request. Hide
         // resets curShowUIType so the next Show reloads the page.
-        if (curShowUIType == tYpe)
+        if (curShowUIType == type)
         {
             return;
         }
-        curShowUIType = tYpe;
+        curShowUIType = type;
         #endregion
-        switch (tYpe)
+        switch (type)
         {
             case UIRecAcitve_Type.DayCost:
                 {//每日消耗已经领取的数据 Request
