@@ -157,7 +157,7 @@ public class UILoading : MonoBehaviour
                 tweenA.alpha -= 0.02f;
                 if (tweenA.alpha <= 0)
                 {
-                    SetBackground2();
+                    SetNextBackground();
                 }
             }
         }
@@ -186,7 +186,7 @@ public class UILoading : MonoBehaviour
         }
     }
 
-    private void SetBackground2()
+    private void SetNextBackground()
     {
         int tryCount = 0;
         string orgin = "loading_bg00";
