@@ -40,7 +40,7 @@ public partial class UIManager : UnitySingleton<UIManager>, IManager
     Dictionary<UI_ID_NAME, UIWindow> windows = new Dictionary<UI_ID_NAME, UIWindow>();
 
     /// <summary>
-    /// Opens the window: the first time its placeholder prefab is made under _UIRoot and its class
+    /// Opens the window: the first time its object is made under _UIRoot and its class
     /// added; then Show.
     /// </summary>
     public UIWindow Open(UI_ID_NAME id)
